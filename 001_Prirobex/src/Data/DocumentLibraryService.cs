@@ -1,0 +1,27 @@
+using AndroidX.Core.Content;
+
+namespace Prirobex.Data;
+
+/// <summary>
+/// Returns the activity's internal files directory, even though the method name says caches.
+/// </summary>
+public class DocumentLibraryService : IDocumentLibraryService
+{
+    public string GetLibraryCachesPath()
+    {
+        var androidActivity = Platform.CurrentActivity;
+        if (androidActivity == null)
+        {
+            throw new InvalidOperationException($"{nameof(androidActivity)} cannot be null.");
+        }
+
+        if (androidActivity.FilesDir == null)
+        {
+            // Both the current activity and its files directory must exist, or this throws instead
+            // of returning a path.
+            throw new InvalidOperationException($"{nameof(androidActivity.FilesDir)} cannot be null.");
+        }
+
+        return androidActivity.FilesDir.AbsolutePath;
+    }
+}

@@ -1,0 +1,20 @@
+using System.Globalization;
+
+namespace Prirobex.I18n;
+
+public static class LanguageConstants
+{
+    /// <summary>
+    /// This is the code this class matches against TwoLetterISOLanguageName. Swedish cultures
+    /// report "sv" there, which these switches never match.
+    /// </summary>
+    public const string SwedishTwoLetterIso = "se";
+    public const string EnglishTwoLetterIso = "en";
+    public const string SwedishCultureName = "sv-SE";
+    public const string EnglishCultureName = $"{EnglishTwoLetterIso}-GB";
+
+    /// <summary>
+    /// Used as the stored-language default when no preference exists.
+    /// </summary>
+    public static readonly CultureInfo DefaultCulture = new(SwedishTwoLetterIso);
+}

@@ -1,0 +1,28 @@
+using Prirobex.Backend;
+using Prirobex.Commons.Utils;
+using Prirobex.Data;
+using Prirobex.Presentation.ViewModels;
+using Microsoft.Maui.Controls.Shapes;
+
+namespace Prirobex.Presentation.Components;
+
+public partial class ScheduleGroupCard : ContentView
+{
+    /// <summary>
+    /// No default value is passed to Create, so ShowSelectedGroups reads false until a binding or
+    /// the setter assigns it.
+    /// </summary>
+    static readonly BindableProperty ShowSelectedGroupsProperty = BindableProperty.Create(
+      nameof(ShowSelectedGroups),
+      typeof(bool), typeof(RoomBookingMyBookingsList));
+    public bool ShowSelectedGroups
+    {
+        get => (bool)GetValue(ShowSelectedGroupsProperty);
+        set => SetValue(ShowSelectedGroupsProperty, value);
+    }
+
+    public ScheduleGroupCard()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,13 @@
+using System.Text.Json.Serialization;
+using Prirobex.Commons.EntityFramework.Entities;
+using Prirobex.Commons.Extensions;
+
+namespace Prirobex.Business.Models;
+
+/// <summary>
+/// Top-level special need; Children holds sub-options of the same base shape.
+/// </summary>
+public class ExaminationSpecialNeed : ExaminationSpecialNeedBase
+{
+    public List<ExaminationSpecialNeedChild> Children { get; set; } = new List<ExaminationSpecialNeedChild>();
+}

@@ -1,0 +1,13 @@
+using System.Text.Json.Serialization;
+using Prirobex.Commons.EntityFramework.Entities;
+using Prirobex.Commons.Extensions;
+
+namespace Prirobex.Business.Models;
+
+public class ScheduleEventList : BackendDataObject
+{
+    /// <summary>
+    /// Events starts empty; LastUpdated from the base must still be set.
+    /// </summary>
+    public List<ScheduleEvent> Events { get; set; } = new List<ScheduleEvent>();
+}

@@ -1,0 +1,16 @@
+using System.Text.Json.Serialization;
+using Prirobex.Commons.RoomBooking.Client.StudentRoomController;
+using Prirobex.Commons.RoomBooking.Exceptions;
+using Prirobex.Commons.RoomBooking.Extensions;
+using Prirobex.Commons.RoomBooking.Models;
+
+namespace Prirobex.Business.Models;
+
+public class StudentRoomDetails
+{
+    public required StudentRoom StudentRoom { get; set; }
+    /// <summary>
+    /// Both members are required, so a details object always names its room.
+    /// </summary>
+    public required List<StudentRoomAvailabilityDay> AvailabilityPerDay { get; set; } = new List<StudentRoomAvailabilityDay>();
+}

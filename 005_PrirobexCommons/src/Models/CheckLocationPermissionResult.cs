@@ -1,0 +1,12 @@
+namespace Prirobex.Commons.Models;
+
+/// <summary>
+/// Outcome passed to the completion callback of CheckLocationPermission.
+/// </summary>
+public enum CheckLocationPermissionResult
+{
+    Success,
+    LocationDisabledOnPhoneMessage,
+    LocationDeniedForApplication,
+    Unknown
+}
