@@ -1,6 +1,5 @@
 using System.Text.Json.Serialization;
 using Prirobex.Commons;
-using Prirobex.Commons.EntityFramework.Entities;
 using Prirobex.Commons.Extensions;
 
 namespace Prirobex.Business.Models;

@@ -1,8 +1,6 @@
 using System.Text.Json.Serialization;
 using Prirobex.Commons.Config;
-using Prirobex.Commons.EntityFramework.Entities;
 using Prirobex.Commons.Extensions;
-using ConfigType = Prirobex.Commons.EntityFramework.Entities.ConfigType;
 
 namespace Prirobex.Business.Models;
 

@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using Prirobex.Commons.EntityFramework.Entities;
 using Prirobex.Commons.Extensions;
 
 namespace Prirobex.Business.Models;

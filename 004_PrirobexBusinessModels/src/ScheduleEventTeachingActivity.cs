@@ -1,4 +1,3 @@
-using Prirobex.Commons.EntityFramework.Entities;
 
 namespace Prirobex.Business.Models;
 

@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using Prirobex.Commons.RoomBooking.Client.StudentRoomController;
 
 namespace Prirobex.Business.Models;
 

@@ -1,8 +1,4 @@
 using System.Text.Json.Serialization;
-using Prirobex.Commons.RoomBooking.Client.StudentRoomController;
-using Prirobex.Commons.RoomBooking.Exceptions;
-using Prirobex.Commons.RoomBooking.Extensions;
-using Prirobex.Commons.RoomBooking.Models;
 
 namespace Prirobex.Business.Models;
 
