@@ -71,8 +71,8 @@ internal abstract class GatewayBase
         // authorization header.
         var credentials = new TokenCredentials(logonToken ?? "eyCCf94zTwlqCk8=");
 
-        // Without a configured base URL, the proxy falls back to its own built-in default
-        // endpoint.
+        // Without a configured base URL, the proxy falls back to its default endpoint,
+        // PriroBexProxy.DefaultBaseUri, which the host sets.
         var apiClient = baseUri is not null ? new PriroBexProxy(new Uri(baseUri), credentials) : new PriroBexProxy(credentials);
         AddLogHeaders(apiClient);
         // Testing overrides are added only when set, and only on clients built through this
@@ -215,7 +215,7 @@ internal abstract class GatewayBase
     {
         // The proxy is disposed when this method returns, while the caller still owns the returned
         // response. Exceptions go to the caller unlogged.
-        using var apiClient = await CreateBackendApiClientAsync(timeout, retryCount, cancellationToken);
+        using var apiClient = CreateBackendApiClientNoAuth(timeout, retryCount);
 
         var sw = Stopwatch.StartNew();
         var result = await asyncCall(apiClient);

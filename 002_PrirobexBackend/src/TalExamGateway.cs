@@ -32,8 +32,8 @@ internal class TalExamGateway : GatewayBase, ITalExamGateway
                 response.Response.EnsureSuccessStatusCode();
                 return response;
             },
-            timeoutSeconds: 12f,
-            cancellationToken: cancellationToken, retries: 1);
+            timeout: 12f,
+            cancellationToken: cancellationToken, retryCount: 1);
 
         return result.Body;
     }
@@ -50,8 +50,8 @@ internal class TalExamGateway : GatewayBase, ITalExamGateway
                 response.Response.EnsureSuccessStatusCode();
                 return response;
             },
-            timeoutSeconds: 10f,
-            cancellationToken: cancellationToken, retries: 1);
+            timeout: 10f,
+            cancellationToken: cancellationToken, retryCount: 1);
 
         return result.Body;
     }
@@ -180,7 +180,7 @@ internal class TalExamGateway : GatewayBase, ITalExamGateway
                 response.Response.EnsureSuccessStatusCode();
                 return response;
             }, 24,
-            cancellationToken: cancellationToken, retries: 1);
+            cancellationToken: cancellationToken, retryCount: 1);
         return result.Body;
     }
 

@@ -37,11 +37,11 @@ namespace Prirobex.Business
 			var response = await RoomBookingGateway.FindRoomsAsync(
 				campuses: campuses, 
 				buildings: buildings, 
-				startTimeString: startTimeString,
-				endTimeString: endTimeString,
+				startDateTimeStr: startTimeString,
+				endDateTimeStr: endTimeString,
 				limit: limit,
 				skipRoomsExtIds: skipRoomsExtIds,
-				currentDateTimeString: currentDateTimeString);
+				overrideDateTimeString: currentDateTimeString);
 
 			var rooms = StudentRoomMapper.Map(response.Results) ?? new List<StudentRoom>();
 			var resultSet = response.Metadata.Resultset;

@@ -76,7 +76,7 @@ public class TalExamService
 
             try
             {
-                mappedMyExams.SuggestedExams = TalExamMapper.Map(searchResult.Results);
+                mappedMyExams.SuggestedExams = TalExamMapper.Map(searchResult.Results, true);
             }
             catch (Exception ex)
             {
@@ -113,7 +113,7 @@ public class TalExamService
         GenericRestResponseDTOTALExamDTOObject searchResponse = await TalExamGateway.SearchExamByCourseCodeAsync(searchQuery, offset, limit, cancellationToken);
         ExamSearchResult searchResult = new()
         {
-            Examinations = TalExamMapper.Map(searchResponse.Results)
+            Examinations = TalExamMapper.Map(searchResponse.Results, true)
         };
 
         // Offset plus Count is how many results have been seen through this page. For example,

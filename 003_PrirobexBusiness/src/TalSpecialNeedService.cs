@@ -52,7 +52,7 @@ public class TalSpecialNeedService
 
     private async Task<List<TALSpecialNeed>> GetAllMySpecialNeeds(CancellationToken cancellationToken = default)
     {
-        GenericRestResponseDTOIEnumerableTALSpecialNeedTermin response = await TalExamGateway.GetMySpecialNeedsAsync(cancellationToken);
+        GenericRestResponseDTOTALSpecialNeedTerminObject response = await TalExamGateway.GetMySpecialNeedsAsync(cancellationToken);
 
         // Flattens the per-term groups into one list. Ids are not deduplicated across terms.
         return response.Results.SelectMany(x => x.SpecialNeeds).ToList();

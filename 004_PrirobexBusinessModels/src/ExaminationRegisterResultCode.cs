@@ -29,5 +29,8 @@ public enum  ExaminationRegisterResultCode
   ErrorContactAdministration, 
   ErrorTooOldVersionUpdatePrirobex,
   
-  InternalError
+  InternalError,
+
+  RegisterFailedExaminationMarked,
+  DoesNotExist
 }

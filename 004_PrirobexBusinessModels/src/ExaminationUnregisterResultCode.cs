@@ -11,5 +11,7 @@ public enum ExaminationUnregisterResultCode
   ErrorExaminationIsToLateForUnbooking,
   ErrorContactAdministration,
   
-  InternalError
+  InternalError,
+
+  DoesNotExist
 }

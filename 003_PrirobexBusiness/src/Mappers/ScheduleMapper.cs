@@ -6,7 +6,6 @@ using Prirobex.Business.Models;
 using Microsoft.Extensions.Options;
 using Prirobex.Commons;
 using Prirobex.Commons.Config;
-using Prirobex.Commons.Exceptions;
 using ScheduleEvent = Prirobex.Business.Models.ScheduleEvent;
 using ScheduleEventTeachingActivity = Prirobex.Business.Models.ScheduleEventTeachingActivity;
 using ScheduleEventRoom = Prirobex.Business.Models.ScheduleEventRoom;
@@ -144,7 +143,7 @@ namespace Prirobex.Business.Mappers
                     var subGroups = backendSubGroups[studentGroup.GroupId].Select(subGroup =>
                     {
                         var criterion = criterionGroups.FirstOrDefault(c =>
-                            c.CriterionStudentGroups.Any(x => x.ExtId == studentGroup.ExtId));
+                            c.CriterionStudentGroups.Any(x => x.ExtId == subGroup.ExtId));
                         var mySavedCourseEventExtIds =
                             criterion?.CriterionCourseEvents.Select(x => x.ExtId).ToList() ?? new List<string>();
 

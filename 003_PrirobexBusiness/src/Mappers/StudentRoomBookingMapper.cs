@@ -21,7 +21,7 @@ public class StudentRoomBookingMapper
             return null;
 
         // Metadata and CustomResult may each be absent; every field below then becomes null and
-        // the result code falls back to ErrorUnknown.
+        // the result code falls back to ErrorUnknownError.
         var customResult = result.Metadata?.CustomResult;
         var startDateTime = DateTimeMapper.MapWithTimeZone(customResult?.StartDateTimeString);
         var endDateTime = DateTimeMapper.MapWithTimeZone(customResult?.EndDateTimeString);
@@ -92,7 +92,7 @@ public class StudentRoomBookingMapper
     }
 
     /// <summary>
-    /// Success is tested first; any code not listed, including null, becomes ErrorUnknown, so a
+    /// Success is tested first; any code not listed, including null, becomes ErrorUnknownError, so a
     /// code newly added to the client enum must be added here too or it is reported as unknown.
     /// </summary>
     private static BookRoomResultCode MapBookRoomResultCode(ApiBookRoomResultCode? resultCode)
@@ -113,21 +113,21 @@ public class StudentRoomBookingMapper
             : ApiBookRoomResultCode.ErrorTimeEditError.Equals(resultCode) ? BookRoomResultCode.ErrorTimeEditError
             : ApiBookRoomResultCode.ErrorBookingShouldBeMax4H.Equals(resultCode) ? BookRoomResultCode.ErrorBookingShouldBeMax4H
             : ApiBookRoomResultCode.ErrorGenericError.Equals(resultCode) ? BookRoomResultCode.ErrorGenericError
-            : BookRoomResultCode.ErrorUnknown;
+            : BookRoomResultCode.ErrorUnknownError;
     }
 
     /// <summary>
     /// Unlike booking codes, unbooking codes are matched by name: any client code whose Name equals
-    /// a business enum member maps to it, and any other name, or null, becomes ErrorUnknown.
+    /// a business enum member maps to it, and any other name, or null, becomes ErrorUnknownError.
     /// </summary>
     private static UnbookRoomResultCode MapUnbookRoomResultCode(ApiUnbookRoomResultCode? resultCode)
     {
         return resultCode == null
-            ? UnbookRoomResultCode.ErrorUnknown
+            ? UnbookRoomResultCode.ErrorUnknownError
             : resultCode.Equals(Backend.BackendApiClient.Generated.Models.UnbookRoomResultCode.Success)
                 ? UnbookRoomResultCode.Success
                 : System.Enum.TryParse(resultCode.Name, out UnbookRoomResultCode parsed)
                     ? parsed
-                    : UnbookRoomResultCode.ErrorUnknown;
+                    : UnbookRoomResultCode.ErrorUnknownError;
     }
 }

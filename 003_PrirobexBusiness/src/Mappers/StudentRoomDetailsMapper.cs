@@ -125,6 +125,7 @@ public class StudentRoomDetailsMapper
                 DaysToStartDate = daysToStartDate,
                 Date = GetDate(daysToStartDate),
                 IsEmpty = true,
+                AvailableTimeSlots = new List<StudentRoomAvailabilityDayTimeSlot>(),
                 EmptyMessageSv = isLastDay ? $"Tider släpps kl {releaseTimeSlotTime}" : EmptyMessageNoAvailableTimeSlotSv,
                 EmptyMessageEn = isLastDay ? $"Time slots are release at {releaseTimeSlotTime}" : EmptyMessageNoAvailableTimeSlotEn
             });

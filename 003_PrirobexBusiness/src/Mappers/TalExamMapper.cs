@@ -51,7 +51,7 @@ public class TalExamMapper
         var backendResultCode = response.Metadata?.CustomResult?.BookingResultCode;
         var isRegistered = response.Metadata?.CustomResult?.Registered ?? null;
         var limitingExams = MapWithoutGrouping(response.Metadata?.CustomResult?.LimitingExams ?? new List<TALExamDTO>())!;
-        var otherExamSuggestions = MapWithoutGrouping(response.Metadata?.CustomResult?.LimitingExams ?? new List<TALExamDTO>())!;
+        var otherExamSuggestions = MapWithoutGrouping(response.Metadata?.CustomResult?.OtherExamSuggestions ?? new List<TALExamDTO>())!;
         var registeredExam = (TALExamDTO?)null;
 
         // Booked results match on IsPnrBooked and pre-booked results on IsPnrPreBooked, each for

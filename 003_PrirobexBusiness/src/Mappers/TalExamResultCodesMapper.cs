@@ -18,22 +18,22 @@ namespace Prirobex.Business.Mappers
         public static ExaminationRegisterResultCode Map(TALBookingResultCode talBookingResultCode)
         {
             if (talBookingResultCode == null)
-                return ExaminationRegisterResultCode.CustomError;
+                return ExaminationRegisterResultCode.InternalError;
 
             if (TALBookingResultCode.DoneBookedStudent.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.Success;
+                return ExaminationRegisterResultCode.DoneBookedStudent;
 
             if (TALBookingResultCode.ErrorAlreadyBooked.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.Success;
+                return ExaminationRegisterResultCode.DoneBookedStudent;
 
             if (TALBookingResultCode.ErrorExaminationIsCancelled.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.ExaminationCancelled;
+                return ExaminationRegisterResultCode.ErrorExaminationIsCancelled;
 
             if (TALBookingResultCode.ErrorExaminationIsToEarlyForBooking.Equals(talBookingResultCode))
                 return ExaminationRegisterResultCode.ErrorExaminationIsToEarlyForBooking;
 
             if (TALBookingResultCode.ErrorExaminationIsToLateforBooking.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.ErrorExaminationIsToLateforBooking;
+                return ExaminationRegisterResultCode.ErrorExaminationIsToLateForBooking;
 
             if (TALBookingResultCode.ErrorBookedResultcode.Equals(talBookingResultCode))
                 return ExaminationRegisterResultCode.RegisterFailedExaminationMarked;
@@ -45,33 +45,33 @@ namespace Prirobex.Business.Mappers
                 return ExaminationRegisterResultCode.ErrorBookedMaxPlats;
 
             if (TALBookingResultCode.ErrorNotRegisteredStudent.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.ErrorNotRegistered;
+                return ExaminationRegisterResultCode.ErrorNotRegisteredStudent;
 
             if (TALBookingResultCode.ErrorMissingPrerequisitesStudent.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.ErrorMissingPrerequisites;
+                return ExaminationRegisterResultCode.ErrorMissingPrerequisitesStudent;
 
             // Done and already-prebooked both map to Prebooked. The Confirm* codes instead become
             // RequestConfirm* codes, which ask the caller for a confirmation step.
             if (TALBookingResultCode.DonePreBookedStudent.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.Prebooked;
+                return ExaminationRegisterResultCode.DonePreBookedStudent;
 
             if (TALBookingResultCode.ErrorAlreadyPrebooked.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.Prebooked;
+                return ExaminationRegisterResultCode.DonePreBookedStudent;
 
             if (TALBookingResultCode.ConfirmPreBookedStudent.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.RequestConfirmPrebooking;
+                return ExaminationRegisterResultCode.ConfirmPreBookedStudent;
 
             if (TALBookingResultCode.DonePreBookedNotRegisteredStudent.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.PrebookedNotRegistered;
+                return ExaminationRegisterResultCode.DonePreBookedNotRegisteredStudent;
 
             if (TALBookingResultCode.ConfirmPreBookNotRegisteredStudent.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.RequestConfirmPrebookingNotRegistered;
+                return ExaminationRegisterResultCode.ConfirmPreBookNotRegisteredStudent;
 
             if (TALBookingResultCode.DonePreBookedMissingPrerequisitesStudent.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.PrebookedMissingPrerequisites;
+                return ExaminationRegisterResultCode.DonePreBookedMissingPrerequisitesStudent;
 
             if (TALBookingResultCode.ConfirmPreBookMissingPrerequisitesStudent.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.RequestConfirmPrebookingMissingPrerequisites;
+                return ExaminationRegisterResultCode.ConfirmPreBookMissingPrerequisitesStudent;
 
             // Three different service errors (student missing, examination missing, booking not
             // allowed) are merged into DoesNotExist, so the caller cannot tell them apart.
@@ -85,11 +85,11 @@ namespace Prirobex.Business.Mappers
                 return ExaminationRegisterResultCode.DoesNotExist;
 
             if (TALBookingResultCode.ErrorTooOldVersionUpdatePrirobex.Equals(talBookingResultCode))
-                return ExaminationRegisterResultCode.IncorrectVersion;
+                return ExaminationRegisterResultCode.ErrorTooOldVersionUpdatePrirobex;
 
             // Unknown or newly added service codes end up here. Add a branch above if a new code
             // needs its own result.
-            return ExaminationRegisterResultCode.CustomError;
+            return ExaminationRegisterResultCode.InternalError;
         }
 
         /// <summary>
@@ -99,19 +99,19 @@ namespace Prirobex.Business.Mappers
         public static ExaminationUnregisterResultCode Map(TALUnbookingResultCode talUnbookingResultCode)
         {
             if (talUnbookingResultCode == null)
-                return ExaminationUnregisterResultCode.CustomError;
+                return ExaminationUnregisterResultCode.InternalError;
 
             if (TALUnbookingResultCode.DoneUnbookedStudent.Equals(talUnbookingResultCode))
-                return ExaminationUnregisterResultCode.Success;
+                return ExaminationUnregisterResultCode.DoneUnbookedStudent;
 
             if (TALUnbookingResultCode.ErrorAlreadyUnbooked.Equals(talUnbookingResultCode))
-                return ExaminationUnregisterResultCode.Success;
+                return ExaminationUnregisterResultCode.DoneUnbookedStudent;
 
             if (TALUnbookingResultCode.ErrorExaminationIsCancelled.Equals(talUnbookingResultCode))
-                return ExaminationUnregisterResultCode.ExaminationCancelled;
+                return ExaminationUnregisterResultCode.ErrorExaminationIsCancelled;
 
             if (TALUnbookingResultCode.ErrorExaminationIsToLateforUnbooking.Equals(talUnbookingResultCode))
-                return ExaminationUnregisterResultCode.ErrorExaminationIsToLateforUnbooking;
+                return ExaminationUnregisterResultCode.ErrorExaminationIsToLateForUnbooking;
 
             if (TALUnbookingResultCode.ErrorExaminationDoesNotExist.Equals(talUnbookingResultCode))
                 return ExaminationUnregisterResultCode.DoesNotExist;
@@ -120,19 +120,19 @@ namespace Prirobex.Business.Mappers
             if (TALUnbookingResultCode.ErrorUnbookedNotAllowed.Equals(talUnbookingResultCode))
                 return ExaminationUnregisterResultCode.DoesNotExist;
 
-            return ExaminationUnregisterResultCode.CustomError;
+            return ExaminationUnregisterResultCode.InternalError;
         }
 
         /// <summary>
-        /// Computer booking result. Both InternalError and any unlisted code become CustomError.
+        /// Computer booking result. Both InternalError and any unlisted code become InternalError.
         /// </summary>
         public static ExaminationComputerBookingResultCode Map(TALComputerBookingResultCode talComputerBookingResultCode)
         {
             if (talComputerBookingResultCode == null)
-                return ExaminationComputerBookingResultCode.CustomError;
+                return ExaminationComputerBookingResultCode.InternalError;
 
             if (TALComputerBookingResultCode.Ok.Equals(talComputerBookingResultCode))
-                return ExaminationComputerBookingResultCode.Success;
+                return ExaminationComputerBookingResultCode.Ok;
 
             if (TALComputerBookingResultCode.ErrorBookedNotAllowed.Equals(talComputerBookingResultCode))
                 return ExaminationComputerBookingResultCode.ErrorBookedNotAllowed;
@@ -144,40 +144,40 @@ namespace Prirobex.Business.Mappers
                 return ExaminationComputerBookingResultCode.ErrorContactExaminationService;
 
             if (TALComputerBookingResultCode.InternalError.Equals(talComputerBookingResultCode))
-                return ExaminationComputerBookingResultCode.CustomError;
+                return ExaminationComputerBookingResultCode.InternalError;
 
-            return ExaminationComputerBookingResultCode.CustomError;
+            return ExaminationComputerBookingResultCode.InternalError;
         }
 
         /// <summary>
         /// Computer unbooking result. As with booking, InternalError and unlisted codes become
-        /// CustomError.
+        /// InternalError.
         /// </summary>
         public static ExaminationComputerUnBookingResultCode Map(TALComputerUnbookingResultCode talComputerUnBookingResultCode)
         {
             if (talComputerUnBookingResultCode == null)
-                return ExaminationComputerUnBookingResultCode.CustomError;
+                return ExaminationComputerUnBookingResultCode.InternalError;
 
             if (TALComputerUnbookingResultCode.Ok.Equals(talComputerUnBookingResultCode))
-                return ExaminationComputerUnBookingResultCode.Success;
+                return ExaminationComputerUnBookingResultCode.Ok;
 
             if (TALComputerUnbookingResultCode.ErrorBookedNotAllowed.Equals(talComputerUnBookingResultCode))
                 return ExaminationComputerUnBookingResultCode.ErrorBookedNotAllowed;
 
             if (TALComputerUnbookingResultCode.InternalError.Equals(talComputerUnBookingResultCode))
-                return ExaminationComputerUnBookingResultCode.CustomError;
+                return ExaminationComputerUnBookingResultCode.InternalError;
 
-            return ExaminationComputerUnBookingResultCode.CustomError;
+            return ExaminationComputerUnBookingResultCode.InternalError;
         }
 
         /// <summary>
         /// Save-special-needs result. Unlike the other mappers, a null code, InternalError and any
-        /// unlisted code all return Success here rather than an error code.
+        /// unlisted code all return Saved here rather than an error code.
         /// </summary>
         public static ExaminationSaveSpecialNeedsResultCode Map(TALSaveExamSpecialNeedsResultCode talSaveExamSpecialNeedsResultCode)
         {
             if (talSaveExamSpecialNeedsResultCode == null)
-                return ExaminationSaveSpecialNeedsResultCode.Success;
+                return ExaminationSaveSpecialNeedsResultCode.Saved;
 
             if (TALSaveExamSpecialNeedsResultCode.Saved.Equals(talSaveExamSpecialNeedsResultCode))
                 return ExaminationSaveSpecialNeedsResultCode.Saved;
@@ -198,9 +198,9 @@ namespace Prirobex.Business.Mappers
                 return ExaminationSaveSpecialNeedsResultCode.WarnSpecialNeedNotValidForStudentAndExaminationSomeMightHaveBeenSaved;
 
             if (TALSaveExamSpecialNeedsResultCode.InternalError.Equals(talSaveExamSpecialNeedsResultCode))
-                return ExaminationSaveSpecialNeedsResultCode.Success;
+                return ExaminationSaveSpecialNeedsResultCode.Saved;
 
-            return ExaminationSaveSpecialNeedsResultCode.Success;
+            return ExaminationSaveSpecialNeedsResultCode.Saved;
         }
     }
 }

@@ -1,0 +1,13 @@
+// Stand-in for CommunityToolkit.Maui.Core.Extensions.ToObservableCollection.
+using System.Collections.ObjectModel;
+
+namespace CommunityToolkit.Maui.Core.Extensions;
+
+public static class ObservableCollectionExtensions
+{
+    public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> source)
+    {
+        ArgumentNullException.ThrowIfNull(source);
+        return new ObservableCollection<T>(source);
+    }
+}
