@@ -1,6 +1,7 @@
 // Part of the backend stand-in (see Program.cs): the campus bus (its stops and campuses, the timetable built
-// from each route's departures, and live buses placed along their route by the time of day), the app config
-// and who-am-I.
+// from each route's departures, and live buses placed along their route by the time of day), the app config,
+// the campus map pages and who-am-I.
+using System.Net;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Prirobex.Backend.BackendApiClient.Generated.Models;
@@ -91,8 +92,25 @@ internal static class CampusBusRoutes
                     NewTimeSlotsReleasedTimeHour = config.NewTimeSlotsReleasedTimeHour,
                     NewTimeSlotsReleasedTimeMinute = config.NewTimeSlotsReleasedTimeMinute
                 },
-                CampusBusV3Config = BusConfig(bus)
+                CampusBusV3Config = BusConfig(bus),
+                MazeMapConfig = new MazeMapConfigDTO
+                {
+                    MazeMapStartUrlSv = Http.BaseUrl(request) + "maps/",
+                    MazeMapStartUrlEn = Http.BaseUrl(request) + "maps/",
+                    Campuses = config.Campuses.Select(c => new MazeMapCampus { Id = c.Code, NameSv = c.Title, NameEn = c.Title, StartUrlSv = Http.BaseUrl(request) + "maps/" + c.Code, StartUrlEn = Http.BaseUrl(request) + "maps/" + c.Code }).ToList()
+                }
             });
+        });
+
+        // Stands in for the campus map site the maps tab shows: the campus's buildings and rooms.
+        app.MapGet("/maps/{campus}", (string campus) =>
+        {
+            var config = state.Data.RoomBooking;
+            var buildings = config.Buildings.Where(b => b.CampusCode == campus).Select(b => $"<li>{WebUtility.HtmlEncode(b.Title)}</li>");
+            var title = config.Campuses.FirstOrDefault(c => c.Code == campus)?.Title;
+            return title == null
+                ? Results.NotFound()
+                : Results.Content($"<html><head><meta charset=\"utf-8\"><title>{WebUtility.HtmlEncode(title)}</title></head><body><h1>{WebUtility.HtmlEncode(title)}</h1><ul>{string.Concat(buildings)}</ul></body></html>", "text/html; charset=utf-8");
         });
 
         app.MapGet("/api/public/whoami", (HttpContext context) =>
