@@ -41,6 +41,10 @@ public partial class App : Application
         _businessInitializationService = businessInitializationService;
         _reportUtil = reportUtil;
         InitializeComponent();
+        // The style dictionaries look up colours and each other's styles in the application's
+        // resources, so they are merged after App.xaml's dictionaries are in place, in this order.
+        Resources.MergedDictionaries.Add(new __XamlGeneratedCode__.__TypeF09435EE7E1536EA());
+        Resources.MergedDictionaries.Add(new __XamlGeneratedCode__.__Type665F1D267E763565());
 
         // MainPage must be set here, because the login push and message handlers all go through
         // MainPage.Navigation.
@@ -75,6 +79,8 @@ public partial class App : Application
         _reportUtil.ReportEvent("App-Start");
         InitBusinessAsync().Forget();
         _presentationInitializationService.Initialize();
+        // Dispatched so the start dialogs come after the shell is on screen.
+        Dispatcher.Dispatch(_presentationInitializationService.InitializeStartDialogs);
     }
 
     protected override void OnResume()

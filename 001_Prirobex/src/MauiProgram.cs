@@ -2,29 +2,62 @@ using Prirobex.Business;
 using Prirobex.Commons;
 using Prirobex.Commons.Config;
 using Prirobex.Extensions;
+using Prirobex.I18n;
+using Prirobex.Mock;
 using Prirobex.Presentation;
 using Prirobex.Presentation.Pages;
-using Prirobex.Presentation.Pages.Badges;
-using Prirobex.Presentation.Pages.Bulletins;
-using Prirobex.Presentation.Pages.Covid;
 using Prirobex.Presentation.Pages.Login;
-using Prirobex.Presentation.Pages.Profile;
-using Prirobex.Presentation.Pages.Sanitation;
 using Prirobex.Presentation.Pages.Settings;
 using Prirobex.Presentation.Services;
 using Prirobex.Presentation.ViewModels;
-using Prirobex.Presentation.Views.Home;
+using Prirobex.Workarounds;
 using Microsoft.AppCenter;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using CommunityToolkit.Maui;
+using Microsoft.Maui.Controls.Maps;
 
 namespace Prirobex;
 
 public static class MauiProgram
 {
+    /// <summary>
+    /// Builds the app: configuration from the embedded config.json, App Center, the app with its
+    /// handlers and workarounds, and all services; then sets the statics the code reads before any
+    /// service is resolved through them.
+    /// </summary>
+    public static MauiApp CreateMauiApp()
+    {
+        var builder = MauiApp.CreateBuilder();
+
+        var configuration = new ConfigurationBuilder()
+            .AddJsonStream(GetEmbeddedResourceStream("config.json"))
+            .Build();
+        builder.Configuration.AddConfiguration(configuration);
+
+        AddAppCenter(configuration);
+
+        builder
+            .UseMauiApp<App>()
+            .UseMauiCommunityToolkit()
+            .UseMauiMaps()
+            .UseCustomHandlers()
+            .ConfigureWorkarounds();
+
+        builder.Services.AddPrirobex(configuration);
+
+        var app = builder.Build();
+
+        LocalizationService.Current = app.Services.GetRequiredService<ILocalizationService>();
+        // Set only when the registered services are the testing ones; a normal run has none.
+        TestingService.Current = app.Services.GetService<ITestingService>() as TestingService;
+        MockClock.Current = app.Services.GetService<IClock>() as MockClock;
+
+        return app;
+    }
+
     private static void AddAppCenter(IConfiguration configuration)
     {
         // A missing section gives null, and the keys are then written empty into the App Center

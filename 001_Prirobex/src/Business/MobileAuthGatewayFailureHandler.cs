@@ -13,7 +13,7 @@ public class MobileAuthGatewayFailureHandler : IMobileAuthGatewayFailureHandler
     {
         // The logout message is sent on the main thread so its receivers can update the UI
         // directly.
-        MainThread.BeginInvokeOnMainThread(() =>
+        Application.Current!.Dispatcher.Dispatch(() =>
         {
             WeakReferenceMessenger.Default.Send(new UserWasLoggedOutByBackendMessage());
         });

@@ -1,14 +1,18 @@
+#if ANDROID
 using AndroidX.Core.Content;
+#endif
 
 namespace Prirobex.Data;
 
 /// <summary>
-/// Returns the activity's internal files directory, even though the method name says caches.
+/// Returns the activity's internal files directory on Android (the app-data folder elsewhere), even
+/// though the method name says caches.
 /// </summary>
 public class DocumentLibraryService : IDocumentLibraryService
 {
     public string GetLibraryCachesPath()
     {
+#if ANDROID
         var androidActivity = Platform.CurrentActivity;
         if (androidActivity == null)
         {
@@ -23,5 +27,8 @@ public class DocumentLibraryService : IDocumentLibraryService
         }
 
         return androidActivity.FilesDir.AbsolutePath;
+#else
+        return FileSystem.AppDataDirectory;
+#endif
     }
 }

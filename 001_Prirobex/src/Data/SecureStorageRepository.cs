@@ -10,7 +10,7 @@ namespace Prirobex.Data;
 /// Keeps the user token in MAUI SecureStorage and moves a token from the legacy store the first
 /// time it is read.
 /// </summary>
-public class SecureStorageRepository : IMobileAuthTokenProvider, ISecureStorage
+public class SecureStorageRepository : IMobileAuthTokenProvider, Prirobex.Business.ISecureStorage
 {
     private readonly ILegacySecureStorageService _legacySecureStorageService;
     private const string UserTokenKey = "user_token";

@@ -59,7 +59,7 @@ public static class PrirobexExtensions
 
             // Webauth + Backend
             .AddTransient<IMobileAuthTokenProvider, SecureStorageRepository>()
-            .AddTransient<ISecureStorage, SecureStorageRepository>()
+            .AddTransient<Prirobex.Business.ISecureStorage, SecureStorageRepository>()
 
             // Backend
             .AddSingleton<IBackendApiTokenProvider, BackendApiTokenProvider>()

@@ -11,7 +11,7 @@ public static class I18N
     /// </summary>
     private static readonly ILocalizationService LocalizationService = I18n.LocalizationService.Current;
 
-    public static LocalizedString Translate(string key, Func<string, string>? formatFunc = null)
+    public static LocalizedString Translate(this string key, Func<string, string>? formatFunc = null)
         => new KeyBasedLocalizedString(LocalizationService, key, formatFunc);
 
     public static LocalizedString Translate(string sv, string en, Func<string, string>? formatFunc = null)
@@ -20,7 +20,7 @@ public static class I18N
     /// <summary>
     /// The same text for both languages, so switching language never changes it.
     /// </summary>
-    public static LocalizedString FromSingleString(string value)
+    public static LocalizedString FromSingleString(this string value)
         => Translate(value, value);
 
     /// <summary>

@@ -5,10 +5,9 @@ namespace Prirobex.I18n;
 public static class LanguageConstants
 {
     /// <summary>
-    /// This is the code this class matches against TwoLetterISOLanguageName. Swedish cultures
-    /// report "sv" there, which these switches never match.
+    /// This is the code this class matches against TwoLetterISOLanguageName.
     /// </summary>
-    public const string SwedishTwoLetterIso = "se";
+    public const string SwedishTwoLetterIso = "sv";
     public const string EnglishTwoLetterIso = "en";
     public const string SwedishCultureName = "sv-SE";
     public const string EnglishCultureName = $"{EnglishTwoLetterIso}-GB";

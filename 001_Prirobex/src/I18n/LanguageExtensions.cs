@@ -19,8 +19,7 @@ public static class LanguageExtensions
     }
 
     /// <summary>
-    /// Anything other than the two matched codes counts as Swedish, so a Swedish culture that
-    /// reports "sv" still ends up as Swedish.
+    /// Anything other than the two matched codes counts as Swedish.
     /// </summary>
     public static Language ToLanguage(this CultureInfo cultureInfo) =>
         cultureInfo.TwoLetterISOLanguageName switch
@@ -31,8 +30,7 @@ public static class LanguageExtensions
         };
 
     /// <summary>
-    /// Returns the other language's culture. An unmatched code falls back to Swedish, so a culture
-    /// reporting "sv" falls back to Swedish, not English.
+    /// Returns the other language's culture. An unmatched code falls back to Swedish.
     /// </summary>
     public static CultureInfo ToFallbackCulture(this CultureInfo cultureInfo) => cultureInfo.TwoLetterISOLanguageName switch
     {

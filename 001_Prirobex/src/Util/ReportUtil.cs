@@ -18,7 +18,7 @@ namespace Prirobex.Util
         /// The caller attributes are filled in by the compiler at the call site, so callers should
         /// not pass them explicitly.
         /// </summary>
-        public static void ReportException(Exception exp, Dictionary<string, string>? properties = null, Severity severity = Severity.Info, [CallerMemberName] string memberName = "", [CallerFilePath] string sourceFilePath = "", [CallerLineNumber] int sourceLineNumber = 0)
+        public static void ReportException(this Exception exp, Dictionary<string, string>? properties = null, Severity severity = Severity.Info, [CallerMemberName] string memberName = "", [CallerFilePath] string sourceFilePath = "", [CallerLineNumber] int sourceLineNumber = 0)
         {
             var allProperties = new Dictionary<string, string>
             {
@@ -110,7 +110,7 @@ namespace Prirobex.Util
         /// The caller details are passed through explicitly so they describe this proxy's caller,
         /// not the proxy itself.
         /// </summary>
-        public void ReportException(Exception exp, Dictionary<string, string>? properties = null, Severity severity = Severity.Info,
+        public void ReportException(Exception exp, Dictionary<string, string>? properties = null, Severity severity = Severity.Error,
             [CallerMemberName] string memberName = "", [CallerFilePath] string sourceFilePath = "",
             [CallerLineNumber] int sourceLineNumber = 0)
         {
@@ -121,7 +121,7 @@ namespace Prirobex.Util
             ReportUtil.ReportEvent(name, properties);
         }
         
-        public Dictionary<string, string> CreateProperties(string prefix, params (string name, object? value)[] properties)
+        public Dictionary<string, string> CreateProperties(string prefix, params (string Key, object Value)[] properties)
         {
             return ReportUtil.CreateProperties(prefix, properties);
         }

@@ -8,11 +8,14 @@ namespace Prirobex.Workarounds
     public static class MauiWorkarounds
     {
         /// <summary>
-        /// Only the Android CollectionView workaround is chained here; the iOS extension is not
-        /// called.
+        /// Only the Android CollectionView workaround is chained here (on Android builds); the iOS
+        /// extension is not called.
         /// </summary>
         public static MauiAppBuilder ConfigureWorkarounds(this MauiAppBuilder mauiAppBuilder) => 
             mauiAppBuilder
-                .ConfigureAndroidCollectionViewWorkaroundsMaui12219();
+#if ANDROID
+                .ConfigureAndroidCollectionViewWorkaroundsMaui12219()
+#endif
+                ;
     }
 }

@@ -1,5 +1,9 @@
 namespace __XamlGeneratedCode__ {
     public partial class __Type665F1D267E763565 : global::Microsoft.Maui.Controls.ResourceDictionary {
+        public __Type665F1D267E763565() {
+            InitializeComponent();
+        }
+
         [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.Maui.Controls.SourceGen", "1.0.0.0")]
         private void InitializeComponent() {
             global::Microsoft.Maui.Controls.Setter @__S0 = new global::Microsoft.Maui.Controls.Setter() {
@@ -539,7 +543,7 @@ namespace __XamlGeneratedCode__ {
                     },
                 },
             };
-            this.Add("ButtonTexLightIcon", @__Style15);
+            this.Add("ButtonTextLightIcon", @__Style15);
 
             global::Microsoft.Maui.Controls.Style @__Style16 = new global::Microsoft.Maui.Controls.Style(typeof(global::Prirobex.Presentation.Components.EvdevanButton)) {
                 BasedOn = (global::Microsoft.Maui.Controls.Style)StaticResource("ButtonTextSmall"),

@@ -8,6 +8,11 @@ namespace __XamlGeneratedCode__
 {
     public partial class __TypeF09435EE7E1536EA : Microsoft.Maui.Controls.ResourceDictionary
     {
+        public __TypeF09435EE7E1536EA()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Styles are added in order because later ones look up their BasedOn parent by key; a
         /// missing key throws KeyNotFoundException.
@@ -66,6 +71,16 @@ namespace __XamlGeneratedCode__
             labelHeadingStyle.Setters.Add(new Setter { Property = Label.FontAttributesProperty, Value = FontAttributes.Bold });
             Add("labelHeadingStyle", labelHeadingStyle);
 
+            // Plain Label styles (CampusBusStartPage)
+            var subTitle1Style = new Style(typeof(Label)) { BasedOn = (Style)StaticResource("labelBaseStyle") };
+            subTitle1Style.Setters.Add(new Setter { Property = Label.FontSizeProperty, Value = 16d });
+            subTitle1Style.Setters.Add(new Setter { Property = Label.FontAttributesProperty, Value = FontAttributes.Bold });
+            Add("SubTitle1Style", subTitle1Style);
+
+            var bodyTextStyle = new Style(typeof(Label)) { BasedOn = (Style)StaticResource("labelBaseStyle") };
+            bodyTextStyle.Setters.Add(new Setter { Property = Label.FontSizeProperty, Value = 14d });
+            Add("BodyTextStyle", bodyTextStyle);
+
             var labelBodyStyle = new Style(typeof(EvdevanLabel)) { BasedOn = (Style)StaticResource("labelBaseStyle") };
             labelBodyStyle.Setters.Add(new Setter { Property = Label.FontSizeProperty, Value = 14d });
             labelBodyStyle.Setters.Add(new Setter { Property = EvdevanLabel.EvdevanFontAttributesProperty, Value = EvdevanFontAttributes.Light });
@@ -82,6 +97,7 @@ namespace __XamlGeneratedCode__
             Add("labelTextStyleHeadline6", EvdevanLabelStyle("labelBaseStyle", EvdevanFontAttributes.Medium, 18d, 28d));
             Add("labelTextStyleHeadline6Bold", EvdevanLabelStyle("labelBaseStyle", EvdevanFontAttributes.Bold, 18d, 28d));
             Add("labelTextStyleLabelDefault", EvdevanLabelStyle("labelBaseStyle", EvdevanFontAttributes.Medium, 14d, 20d));
+            Add("labelTextStyleLabelMedium", EvdevanLabelStyle("labelBaseStyle", EvdevanFontAttributes.Medium, 14d, 20d));
             Add("labelTextStyleLabelLarge", EvdevanLabelStyle("labelBaseStyle", EvdevanFontAttributes.Medium, 16d, 24d));
             Add("labelTextStyleLabelSmall", EvdevanLabelStyle("labelBaseStyle", EvdevanFontAttributes.Medium, 12d, 16d));
             Add("labelTextStyleComponentTextDefault", EvdevanLabelStyle("labelBaseStyle", EvdevanFontAttributes.Light, 14d, 20d));

@@ -5,8 +5,9 @@ namespace Prirobex.Commons.Models;
 /// </summary>
 public enum CheckLocationPermissionResult
 {
-    Success,
+    PermissionWasAlreadyGranted,
     LocationDisabledOnPhoneMessage,
     LocationDeniedForApplication,
-    Unknown
+    UnknownError,
+    ExplanationWasShown
 }

@@ -1,9 +1,7 @@
-using Prirobex.Presentation.DefaultStyles.Brushes;
-using Prirobex.Presentation.DefaultStyles.Shapes;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
-using static PrirobexColors;
+using static Prirobex.Presentation.PrirobexColors;
 
 namespace Prirobex.Presentation.Components;
 

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Prirobex.Presentation.Models;
 using Prirobex.Presentation.ViewModels;
-using Prirobex.Presentation.Views;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
@@ -131,8 +130,8 @@ namespace Prirobex.Presentation.Components
             // directions.
             SetBinding(BottomSheetSizeProperty, new Binding(nameof(BottomSheetSize), BindingMode.TwoWay));
             // Swipe and tap-outside dismissal both follow the single CanBeDismissed flag.
-            SetBinding(SwipeWillDismissBottomSheetProperty, "CanBeDismissed");
-            SetBinding(CanBeDismissedByTappingOutsideOfBottomSheetProperty, "CanBeDismissed");
+            this.SetBinding(SwipeWillDismissBottomSheetProperty, "CanBeDismissed");
+            this.SetBinding(CanBeDismissedByTappingOutsideOfBottomSheetProperty, "CanBeDismissed");
         }
     }
 }

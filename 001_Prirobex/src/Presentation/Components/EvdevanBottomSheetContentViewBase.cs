@@ -1,5 +1,4 @@
 using System.Linq;
-using Microsoft.Maui.Controls.Compatibility.Platform.Android;
 using Microsoft.Maui;
 
 namespace Prirobex.Presentation.Components;

@@ -5,12 +5,12 @@ using System.Linq;
 using Prirobex.Extensions;
 using Prirobex.I18n;
 using Prirobex.Presentation.ViewModels;
+using CommunityToolkit.Maui.Views;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 
 namespace Prirobex.Presentation.Components;
 
-[XamlFilePath("Presentation\\Components\\RadioButtonGroup\\RadioButtonGroupExpanderItem.xaml")]
 public partial class RadioButtonGroupExpanderItem : Expander
 {
     public LocalizedString SelectAllLabel
@@ -20,7 +20,8 @@ public partial class RadioButtonGroupExpanderItem : Expander
     }
 
     public ObservableCollection<IRadioButtonGroupSubItemViewModel> InternalSubItems { get; } = new();
-    private readonly InternalRadioButtonGroupSelectAllSubItemViewModel _selectAllSubItemItem = new();
+    // The title comes from SelectAllLabel once it is set.
+    private readonly DemoRadioButtonGroupSubItemViewModel _selectAllSubItemItem = new() { Title = null! };
 
     public RadioButtonGroupExpanderItem()
     {

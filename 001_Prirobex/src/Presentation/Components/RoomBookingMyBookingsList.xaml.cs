@@ -14,7 +14,7 @@ public partial class RoomBookingMyBookingsList : ContentView {
     /// The list's ItemsSource binds to this property through the root x:Reference.
     /// </summary>
     public static readonly BindableProperty ItemsProperty = BindableProperty.Create(
-        nameof(Items), typeof(System.Collections.ObjectModel.ObservableCollection<StudentRoomBookingViewModel>), typeof(RoomBookingMyBookingsList), new System.Collections.ObjectModel.ObservableCollection<StudentRoomBookingViewModel>(), BindingMode.OneWayToSource);
+        nameof(Items), typeof(System.Collections.ObjectModel.ObservableCollection<StudentRoomBookingViewModel>), typeof(RoomBookingMyBookingsList), new System.Collections.ObjectModel.ObservableCollection<StudentRoomBookingViewModel>(), BindingMode.OneWay);
 
     public ObservableCollection<StudentRoomBookingViewModel> Items {
         get => (ObservableCollection<StudentRoomBookingViewModel>)this.GetValue(ItemsProperty);
@@ -26,7 +26,7 @@ public partial class RoomBookingMyBookingsList : ContentView {
     /// Items has no entries.
     /// </summary>
     private static readonly BindableProperty ShowEmptyViewProperty = BindableProperty.Create(
-        nameof(ShowEmptyView), typeof(bool), typeof(RoomBookingMyBookingsList), null, BindingMode.OneWayToSource);
+        nameof(ShowEmptyView), typeof(bool), typeof(RoomBookingMyBookingsList), null, BindingMode.OneWay);
 
     public bool ShowEmptyView {
         get => (bool)this.GetValue(ShowEmptyViewProperty);
@@ -38,7 +38,7 @@ public partial class RoomBookingMyBookingsList : ContentView {
     /// goes through IsNotNullConverter.
     /// </summary>
     public static readonly BindableProperty UnBookCommandProperty = BindableProperty.Create(
-        nameof(UnBookCommand), typeof(ICommand), typeof(RoomBookingMyBookingsList), default(ICommand), BindingMode.OneWayToSource);
+        nameof(UnBookCommand), typeof(ICommand), typeof(RoomBookingMyBookingsList), default(ICommand), BindingMode.OneWay);
 
     public ICommand UnBookCommand {
         get => (ICommand)this.GetValue(UnBookCommandProperty);

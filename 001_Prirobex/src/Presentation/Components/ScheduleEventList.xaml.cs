@@ -70,7 +70,7 @@ public partial class ScheduleEventList : ContentView
         // The short delay and the switch to the main thread make the initial population and layout
         // changes happen on the UI thread after the property change has finished.
         Task.Delay(20)
-            .ContinueWith(task => MainThread.BeginInvokeOnMainThread(() =>
+            .ContinueWith(task => Dispatcher.Dispatch(() =>
             {
                 BindingContext = viewModel;
 

@@ -1,5 +1,4 @@
 using Prirobex.Backend;
-using Prirobex.Commons.Utils;
 using Prirobex.Data;
 using Prirobex.Presentation.ViewModels;
 using Microsoft.Maui.Controls.Shapes;
@@ -12,9 +11,9 @@ public partial class ScheduleGroupCard : ContentView
     /// No default value is passed to Create, so ShowSelectedGroups reads false until a binding or
     /// the setter assigns it.
     /// </summary>
-    static readonly BindableProperty ShowSelectedGroupsProperty = BindableProperty.Create(
+    public static readonly BindableProperty ShowSelectedGroupsProperty = BindableProperty.Create(
       nameof(ShowSelectedGroups),
-      typeof(bool), typeof(RoomBookingMyBookingsList));
+      typeof(bool), typeof(ScheduleGroupCard));
     public bool ShowSelectedGroups
     {
         get => (bool)GetValue(ShowSelectedGroupsProperty);

@@ -7,7 +7,6 @@ using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Graphics.Converters;
 
 namespace Prirobex.Presentation.Components;
-[Microsoft.Maui.Controls.Xaml.XamlFilePathAttribute("Presentation\\Components\\Schedule\\ScheduleSimpleCourseLine.xaml")]
 public partial class ScheduleSimpleCourseLine : ContentView
 {
     /// <summary>

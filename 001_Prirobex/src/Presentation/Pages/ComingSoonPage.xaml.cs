@@ -4,21 +4,21 @@ namespace Prirobex.Presentation.Pages;
 
 public partial class ComingSoonPage : ContentPageBase
 {
-	public ComingSoonPage()
+	public ComingSoonPage(string? feature = null)
 	{
 		InitializeComponent();
 		// Every instance, including each subclass below, gets its own new view model, which
-		// supplies all displayed content.
-		BindingContext = new ComingSoonPageViewModel();
+		// supplies all displayed content for the feature the subclass names.
+		BindingContext = new ComingSoonPageViewModel(feature);
 	}
 }
 
 public class ComingSoonStudyResultsPage : ComingSoonPage
 {
-	public ComingSoonStudyResultsPage() : base() { }
+	public ComingSoonStudyResultsPage() : base(ComingSoonPageViewModel.StudyResults) { }
 }
 
 public class ComingSoonCampusBusPage : ComingSoonPage
 {
-	public ComingSoonCampusBusPage() : base() { }
+	public ComingSoonCampusBusPage() : base(ComingSoonPageViewModel.CampusBus) { }
 }

@@ -26,7 +26,7 @@ public static class LauncherService
         }
         catch (Exception e)
         {
-            ReportUtil.ReportException(e, properties, Severity.WARNING, memberName, sourceFilePath, sourceLineNumber);
+            ReportUtil.ReportException(e, properties, Severity.Warning, memberName, sourceFilePath, sourceLineNumber);
         }
     }
 }

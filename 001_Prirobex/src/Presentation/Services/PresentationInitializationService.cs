@@ -8,10 +8,10 @@ namespace Prirobex.Presentation.Services;
 
 public class PresentationInitializationService
 {
-    private readonly ISecureStorage _secureStorage;
+    private readonly Prirobex.Business.ISecureStorage _secureStorage;
     private DateTime? _lastNotifyUserClearAppStorageData = null;
 
-    public PresentationInitializationService(ISecureStorage secureStorage)
+    public PresentationInitializationService(Prirobex.Business.ISecureStorage secureStorage)
     {
         _secureStorage = secureStorage;
     }

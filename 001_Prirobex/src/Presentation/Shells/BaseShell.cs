@@ -10,12 +10,8 @@ using Prirobex.Presentation.Models;
 using Prirobex.Presentation.Pages;
 using Prirobex.Presentation.Pages.CampusBus;
 using Prirobex.Presentation.Pages.Examinations;
-using Prirobex.Presentation.Pages.Exchange;
-using Prirobex.Presentation.Pages.LearningResources;
-using Prirobex.Presentation.Pages.More;
 using Prirobex.Presentation.Pages.RoomBooking;
 using Prirobex.Presentation.Pages.Schedule;
-using Prirobex.Presentation.Pages.Schedule.Cafeterias;
 using Prirobex.Presentation.Services;
 using Prirobex.Presentation.ViewModels;
 using Microsoft.Maui.Controls;
@@ -103,13 +99,12 @@ namespace Prirobex.Presentation.Shells
 
                 // Show logout view (which will handle the logout):
                 await bottomSheetService.ShowAsync(
-                    content: logoutBottomSheetView,
-                    viewModel: logoutBottomSheetViewModel,
-                    closeOnBlur: true
+                    view: logoutBottomSheetView,
+                    viewModel: logoutBottomSheetViewModel
                 );
 
                 // And show login page:
-                App.ShowLoginPage(wasGloballyLoggedOut: true);
+                App.ShowLoginPage(true);
             }
             finally
             {

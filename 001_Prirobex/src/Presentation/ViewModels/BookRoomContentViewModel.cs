@@ -125,7 +125,7 @@ public partial class BookRoomContentViewModel : RoomBookingTimePickerBaseViewMod
             var formattedStart = DateTimeMapper.MapWithoutTimeZone(Start);
             var formattedEnd = DateTimeMapper.MapWithoutTimeZone(End);
             var result = await _roomBookingService.BookRoomAsync(_studentRoom.ExtId, formattedStart, formattedEnd);
-            if (result is { BookRoomResultCode: BookRoomResultCode.Ok })
+            if (result is { BookRoomResultCode: BookRoomResultCode.Success })
             {
                 // This is sent before the callback, so listeners learn of the booking even if the
                 // callback fails.
@@ -158,16 +158,19 @@ public partial class BookRoomContentViewModel : RoomBookingTimePickerBaseViewMod
 
                 switch (result?.BookRoomResultCode)
                 {
-                    case BookRoomResultCode.UnknownError:
-                    case BookRoomResultCode.ErrorResponseFromBackend:
-                    case BookRoomResultCode.InvalidArguments:
-                    case BookRoomResultCode.InvalidTime:
-                    case BookRoomResultCode.InvalidMinutes:
-                    case BookRoomResultCode.Unauthorized:
-                    case BookRoomResultCode.NoAccessToRoom:
-                    case BookRoomResultCode.NotABookingUser:
-                    case BookRoomResultCode.MustHaveTargetGroup:
-                    case BookRoomResultCode.MustHaveValidAgeGroup:
+                    case BookRoomResultCode.ErrorGenericError:
+                    case BookRoomResultCode.ErrorRoomNotFound:
+                    case BookRoomResultCode.ErrorRoomNotBookableBefore7:
+                    case BookRoomResultCode.ErrorRoomNotBookableAfter22:
+                    case BookRoomResultCode.ErrorTooLateToBook:
+                    case BookRoomResultCode.ErrorTooLateToRebook:
+                    case BookRoomResultCode.ErrorTooEarlyToBook48H:
+                    case BookRoomResultCode.ErrorTooEarlyToBook14D:
+                    case BookRoomResultCode.ErrorBookingShouldBeMax4H:
+                    case BookRoomResultCode.ErrorReachedMax4Bookings:
+                    case BookRoomResultCode.ErrorReachedMax4HBooked:
+                    case BookRoomResultCode.ErrorNotBookableByStudents:
+                    case BookRoomResultCode.ErrorUserNotFound:
                     {
                         // Here result is non-null because the switch matched a concrete code. The
                         // message is taken from the backend's Swedish/English texts.
@@ -177,17 +180,11 @@ public partial class BookRoomContentViewModel : RoomBookingTimePickerBaseViewMod
                         );
                         break;
                     }
-                    case BookRoomResultCode.RoomBookingConflict:
+                    case BookRoomResultCode.ErrorTimeEditError:
                     {
                         ErrorMessage = I18N.Translate(result.ErrorSv, result.ErrorEn);
-                        // Conflicts, duplicates and unknown outcomes ask listeners to drop the
-                        // search results currently shown.
-                        shouldInvalidateSearchResultsDueToError = true;
-                        break;
-                    }
-                    case BookRoomResultCode.DuplicateBooking:
-                    {
-                        ErrorMessage = I18N.Translate(result.ErrorSv, result.ErrorEn);
+                        // Conflicts reported by the booking system and unknown outcomes ask
+                        // listeners to drop the search results currently shown.
                         shouldInvalidateSearchResultsDueToError = true;
                         break;
                     }

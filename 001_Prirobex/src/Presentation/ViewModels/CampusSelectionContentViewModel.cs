@@ -1,11 +1,9 @@
 using CommunityToolkit.Maui.Core.Models;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Prirobex.Backend.ViewModels;
 using Prirobex.Commons.Config;
 using Prirobex.Extensions;
 using Prirobex.I18n;
-using Prirobex.Interfaces;
 using Prirobex.Presentation.Models;
 using Prirobex.Presentation.Services;
 using Prirobex.Util;

@@ -1,8 +1,6 @@
 using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Prirobex.Presentation.Features.BookRoom.Models;
-using Prirobex.Presentation.Features.BookRoom.ViewModels;
 using Prirobex.Presentation.Models;
 
 namespace Prirobex.Presentation.ViewModels;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Prirobex.Commons;
 using Prirobex.I18n;
-using Prirobex.Presentation.ViewModels.Domain;
 
 namespace Prirobex.Presentation.ViewModels
 {

@@ -128,10 +128,10 @@ namespace Prirobex.Presentation.ViewModels
                     // result ends without it.
                     success();
                     break;
-                case CheckLocationPermissionResult.LocationDisabledOnPhone:
+                case CheckLocationPermissionResult.LocationDisabledOnPhoneMessage:
                     ShowPopupMessage(I18N.Translate("EvdevanMaps_Location_LocationDisabledOnPhoneMessage"));
                     break;
-                case CheckLocationPermissionResult.AppHasNoLocationPermission:
+                case CheckLocationPermissionResult.LocationDeniedForApplication:
                     ShowPopupMessage(I18N.Translate("EvdevanMaps_Location_LocationDeniedForApplication"));
                     break;
                 case CheckLocationPermissionResult.ExplanationWasShown:

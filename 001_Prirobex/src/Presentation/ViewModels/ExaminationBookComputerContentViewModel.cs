@@ -143,7 +143,7 @@ public partial class ExaminationBookComputerContentViewModel : BottomSheetViewMo
         {
             var result = await _talExamService.BookComputerForExamAsync(_eventId);
             if (result.ExaminationComputerBookingResultCode ==
-                ExaminationComputerBookingResultCode.ExaminationComputerBookingResultCodeSuccessful)
+                ExaminationComputerBookingResultCode.Ok)
             {
                 // Sent before the callback so other listeners refresh even if the callback fails.
                 IMessengerExtensions.Send(WeakReferenceMessenger.Default, new ExaminationUserDidBookOrUnbookComputer());
@@ -175,13 +175,13 @@ public partial class ExaminationBookComputerContentViewModel : BottomSheetViewMo
                 {
                     // Service error and already-reserved both show the contact-examination-service
                     // text.
-                    case ExaminationComputerBookingResultCode.ExaminationComputerBookingResultCodeServiceError:
+                    case ExaminationComputerBookingResultCode.ErrorContactExaminationService:
                         ErrorMessage = I18N.Translate("Exams_Detail_RequestComputerCard_ErrorContactExaminationService");
                         break;
-                    case ExaminationComputerBookingResultCode.ExaminationComputerBookingResultCodeNoComputersAvailable:
+                    case ExaminationComputerBookingResultCode.ErrorNoComputerAvailable:
                         ErrorMessage = I18N.Translate("Exams_Detail_RequestComputerCard_ErrorNoComputerAvailable");
                         break;
-                    case ExaminationComputerBookingResultCode.ExaminationComputerBookingResultCodeComputerAlreadyReserved:
+                    case ExaminationComputerBookingResultCode.ErrorBookedNotAllowed:
                         ErrorMessage = I18N.Translate("Exams_Detail_RequestComputerCard_ErrorContactExaminationService");
                         break;
                     default:
@@ -210,7 +210,7 @@ public partial class ExaminationBookComputerContentViewModel : BottomSheetViewMo
         {
             var result = await _talExamService.UnbookComputerForExamAsync(_eventId);
             if (result.ExaminationComputerUnBookingResultCode ==
-                ExaminationComputerUnBookingResultCode.ExaminationComputerUnBookingResultCodeSuccessful)
+                ExaminationComputerUnBookingResultCode.Ok)
             {
                 IMessengerExtensions.Send(WeakReferenceMessenger.Default, new ExaminationUserDidBookOrUnbookComputer());
                 try
@@ -233,7 +233,7 @@ public partial class ExaminationBookComputerContentViewModel : BottomSheetViewMo
                     GetEventProperties(result.ExaminationComputerUnBookingResultCode));
 
                 if (result.ExaminationComputerUnBookingResultCode ==
-                    ExaminationComputerUnBookingResultCode.ExaminationComputerUnBookingResultCodeServiceError)
+                    ExaminationComputerUnBookingResultCode.ErrorBookedNotAllowed)
                 {
                     // Uses the booking texts for both messages; only the title is specific to
                     // cancelling.

@@ -143,8 +143,8 @@ namespace Prirobex.Presentation.ViewModels
                 var result = await _talExamService.RegisterExamAsync(eventId.Value, _examination.ExaminationCode,
                     _examination.CourseCode, IsPreRegister);
 
-                if (result.ExaminationRegisterResultCode is ExaminationRegisterResultCode.Success
-                    or ExaminationRegisterResultCode.SuccessButQueued)
+                if (result.ExaminationRegisterResultCode is ExaminationRegisterResultCode.DoneBookedStudent
+                    or ExaminationRegisterResultCode.DonePreBookedStudent or ExaminationRegisterResultCode.DonePreBookedNotRegisteredStudent or ExaminationRegisterResultCode.DonePreBookedMissingPrerequisitesStudent)
                 {
                     // Compared with false so that an unknown (null) value does not show the
                     // not-registered message.
@@ -175,7 +175,7 @@ namespace Prirobex.Presentation.ViewModels
 
                 // These two codes return before the error event is reported, so they are not sent
                 // to analytics as register errors.
-                if (result.ExaminationRegisterResultCode is ExaminationRegisterResultCode.CouldNotBeAuthenticated)
+                if (result.ExaminationRegisterResultCode is ExaminationRegisterResultCode.DoesNotExist)
                 {
                     ErrorTitle = I18N.Translate("Exams_Register_ErrorMessageStandardTitle");
                     ErrorMessage = I18N.Translate("Exams_Register_ErrorStudentMissingPrerequisitesUseLisam");
@@ -183,7 +183,7 @@ namespace Prirobex.Presentation.ViewModels
                     return;
                 }
 
-                if (result.ExaminationRegisterResultCode is ExaminationRegisterResultCode.Unauthorized)
+                if (result.ExaminationRegisterResultCode is ExaminationRegisterResultCode.RegisterFailedExaminationMarked)
                 {
                     ErrorTitle = I18N.Translate("Exams_Register_ErrorMessageStandardTitle");
                     ErrorMessage = I18N.Translate("Exams_Register_ErrorStudentMissingPrerequisitesUseLisam");
@@ -200,23 +200,23 @@ namespace Prirobex.Presentation.ViewModels
 
                 switch (result.ExaminationRegisterResultCode)
                 {
-                    case ExaminationRegisterResultCode.ExamIsCancelled:
+                    case ExaminationRegisterResultCode.ErrorExaminationIsCancelled:
                         invalidateCurrentExaminationDetailData = true;
                         ErrorMessage = I18N.Translate("Exams_Register_ErrorExamIsCancelled");
                         break;
-                    case ExaminationRegisterResultCode.TooEarlyForBooking:
+                    case ExaminationRegisterResultCode.ErrorExaminationIsToEarlyForBooking:
                         invalidateCurrentExaminationDetailData = true;
                         ErrorMessage = I18N.Translate("Exams_Register_ErrorTooEarlyForBooking");
                         break;
-                    case ExaminationRegisterResultCode.TooLateForBooking:
+                    case ExaminationRegisterResultCode.ErrorExaminationIsToLateForBooking:
                         invalidateCurrentExaminationDetailData = true;
                         ErrorMessage = I18N.Translate("Exams_Register_ErrorTooLateForBookingFormat",
                             s => string.Format(s, _examination.CourseCode, _examination.ExaminationCode));
                         break;
-                    case ExaminationRegisterResultCode.AlreadyBookedWithOtherCodes:
+                    case ExaminationRegisterResultCode.ErrorAlreadyBookedWithOtherCodes:
                         ErrorMessage = I18N.Translate("Exams_Register_ErrorAlreadyBookedWithOtherCodes");
                         break;
-                    case ExaminationRegisterResultCode.OnlyOneAllowed:
+                    case ExaminationRegisterResultCode.ErrorBookedLimited:
                         ErrorMessage = I18N.Translate("Exams_Register_ErrorOnlyOneAllowed");
 
                         // Only the first limiting exam is named. The item details of both exams
@@ -236,8 +236,8 @@ namespace Prirobex.Presentation.ViewModels
                         }
 
                         break;
-                    case ExaminationRegisterResultCode.ExamIsFull:
-                    case ExaminationRegisterResultCode.ExamIsFullWithOtherStartTimes:
+                    case ExaminationRegisterResultCode.ErrorBookedMaxPlats:
+                    case ExaminationRegisterResultCode.ConfirmPreBookedStudent:
                         invalidateCurrentExaminationDetailData = true;
                         // Both full codes share this branch. Which text is shown depends only on
                         // whether suggestions came back, not on which code was returned.
@@ -252,20 +252,22 @@ namespace Prirobex.Presentation.ViewModels
                         }
 
                         break;
-                    case ExaminationRegisterResultCode.StudentIsNotRegisteredToCourse:
+                    case ExaminationRegisterResultCode.ErrorNotRegisteredStudent:
+                    case ExaminationRegisterResultCode.ConfirmPreBookNotRegisteredStudent:
                         ErrorMessage = I18N.Translate("Exams_Register_ErrorStudentNotRegisteredFormat",
                             s => string.Format(s, _examination.CourseCode, _examination.ExaminationCode));
                         break;
-                    case ExaminationRegisterResultCode.StudentDoesNotFullfillMandatoryPrerequisites:
+                    case ExaminationRegisterResultCode.ErrorMissingPrerequisitesStudent:
+                    case ExaminationRegisterResultCode.ConfirmPreBookMissingPrerequisitesStudent:
                         ErrorMessage =
                             I18N.Translate(
                                 "Exams_Register_ErrorStudentMissingPrerequisitesFormat",
                                 s => string.Format(s, _examination.CourseCode, _examination.ExaminationCode));
                         break;
-                    case ExaminationRegisterResultCode.ErrorTryAgainLater:
+                    case ExaminationRegisterResultCode.ErrorContactAdministration:
                         ErrorMessage = I18N.Translate("Exams_Register_ErrorContactAdministration");
                         break;
-                    case ExaminationRegisterResultCode.UpdatePrirobex:
+                    case ExaminationRegisterResultCode.ErrorTooOldVersionUpdatePrirobex:
                         ErrorMessage = I18N.Translate("Exams_Register_ErrorUpdatePrirobex");
                         break;
                     default:

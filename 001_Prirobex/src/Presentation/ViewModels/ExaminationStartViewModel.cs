@@ -1,6 +1,5 @@
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
-using CommunityToolkit.Maui.Behaviors;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
@@ -103,8 +102,8 @@ public class ExaminationStartViewModel
         // Always built from the extended end time, whether or not extended time was saved, so the
         // view can offer it as an option.
         ExtendedTimeIfPossibleLabel = NumberToDisplayTime(occurrence.ExamStartTime) + " - " + NumberToDisplayTime(occurrence.ExtendedExamEndTime);
-        TimeIcon = occurrence.IsMaxPlatsPreBookedByMe ? EvdevanIcon.Alarm : EvdevanIcon.Clock;
-        DateIcon = occurrence.IsMaxPlatsPreBookedByMe ? EvdevanIcon.CalendarActive : EvdevanIcon.Calendar;
+        TimeIcon = occurrence.IsMaxPlatsPreBookedByMe ? EvdevanIcon.PrebookedTime : EvdevanIcon.Time;
+        DateIcon = occurrence.IsMaxPlatsPreBookedByMe ? EvdevanIcon.PrebookedCalendar : EvdevanIcon.Calendar;
         DateLabel = DateTimeMapper.Map(occurrence.ExamDate);
         IsBookedByMe = occurrence.IsBookedByMe;
         IsMaxPlatsPreBookedByMe = occurrence.IsMaxPlatsPreBookedByMe;

@@ -99,7 +99,7 @@ public partial class ExaminationUnRegisterContentViewModel : BottomSheetViewMode
 
             var result = await _talExamService.UnRegisterExamAsync((int)eventId);
 
-            if (result.ExaminationUnregisterResultCode == ExaminationUnregisterResultCode.Ok)
+            if (result.ExaminationUnregisterResultCode == ExaminationUnregisterResultCode.DoneUnbookedStudent)
             {
                 // Sent before the callback, so listeners refresh even if the callback throws.
                 WeakReferenceMessenger.Default.Send(new ExaminationUserDidRegisterOrUnregister());
@@ -123,13 +123,14 @@ public partial class ExaminationUnRegisterContentViewModel : BottomSheetViewMode
                 // as exceptions.
                 switch (result.ExaminationUnregisterResultCode)
                 {
-                    case ExaminationUnregisterResultCode.ExamIsCancelled:
+                    case ExaminationUnregisterResultCode.ErrorExaminationIsCancelled:
                         ErrorMessage = I18N.Translate("Exams_UnRegister_ErrorExamIsCancelled");
                         break;
-                    case ExaminationUnregisterResultCode.TooLateForUnbooking:
+                    case ExaminationUnregisterResultCode.ErrorExaminationIsToLateForUnbooking:
                         ErrorMessage = I18N.Translate("Exams_UnRegister_ErrorTooLateForUnbooking");
                         break;
-                    case ExaminationUnregisterResultCode.ContactAdministration:
+                    case ExaminationUnregisterResultCode.ErrorContactAdministration:
+                    case ExaminationUnregisterResultCode.DoesNotExist:
                         ErrorMessage = I18N.Translate("Exams_UnRegister_ErrorContactAdministration");
                         break;
                     default:

@@ -80,7 +80,7 @@ public partial class ExaminationsSpecialNeedsModalPageViewModel : ObservableObje
             // refresh. It is not sent when the call throws.
             WeakReferenceMessenger.Default.Send(new ExaminationUserSavedSpecialNeeds(eventId));
 
-            if (result.ResultCode == ExaminationSaveSpecialNeedsResultCode.Success)
+            if (result.ResultCode == ExaminationSaveSpecialNeedsResultCode.Saved)
             {
                 await Close();
                 return;
@@ -90,28 +90,28 @@ public partial class ExaminationsSpecialNeedsModalPageViewModel : ObservableObje
             // falls back to the unknown-error text.
             ErrorMessage = result.ResultCode switch
             {
-                ExaminationSaveSpecialNeedsResultCode.PartiallySaved => null,
-                ExaminationSaveSpecialNeedsResultCode.TooLate => I18N.Translate(
-                    nameof(Resources.Exams_SpecialNeedsEditModal_SaveResultTooLate)),
-                ExaminationSaveSpecialNeedsResultCode.ExaminationIsCancelled => I18N.Translate(
-                    nameof(Resources.Exams_SpecialNeedsEditModal_SaveResultErrorExamIsCancelled)),
-                ExaminationSaveSpecialNeedsResultCode.UserIsNotRegistered => I18N.Translate(
-                    nameof(Resources.Exams_SpecialNeedsEditModal_SaveResultErrorNotRegistered)),
-                ExaminationSaveSpecialNeedsResultCode.NoTimePeriodToPost => I18N.Translate(
-                    nameof(Resources.Exams_SpecialNeedsEditModal_SaveResultErrorNoSpecialNeedsTimePeriod)),
-                ExaminationSaveSpecialNeedsResultCode.UnknownError => I18N.Translate(
-                    nameof(Resources.Exams_SpecialNeedsEditModal_SaveResultErrorUnknownError)),
+                ExaminationSaveSpecialNeedsResultCode.WarnSpecialNeedNotValidForStudentAndExaminationSomeMightHaveBeenSaved => null,
+                ExaminationSaveSpecialNeedsResultCode.ErrorExaminationIsClosedForBooking => I18N.Translate(
+                    nameof(AppResources.Exams_SpecialNeedsEditModal_SaveResultTooLate)),
+                ExaminationSaveSpecialNeedsResultCode.ErrorExaminationIsCancelled => I18N.Translate(
+                    nameof(AppResources.Exams_SpecialNeedsEditModal_SaveResultErrorExamIsCancelled)),
+                ExaminationSaveSpecialNeedsResultCode.ErrorNoBooking => I18N.Translate(
+                    nameof(AppResources.Exams_SpecialNeedsEditModal_SaveResultErrorNotRegistered)),
+                ExaminationSaveSpecialNeedsResultCode.ErrorNoSpecialNeedsTimePeriod => I18N.Translate(
+                    nameof(AppResources.Exams_SpecialNeedsEditModal_SaveResultErrorNoSpecialNeedsTimePeriod)),
+                ExaminationSaveSpecialNeedsResultCode.InternalError => I18N.Translate(
+                    nameof(AppResources.Exams_SpecialNeedsEditModal_SaveResultErrorUnknownError)),
                 _ => I18N.Translate(
-                    nameof(Resources.Exams_SpecialNeedsEditModal_SaveResultErrorUnknownError)),
+                    nameof(AppResources.Exams_SpecialNeedsEditModal_SaveResultErrorUnknownError)),
             };
 
-            WarnMessage = result.ResultCode == ExaminationSaveSpecialNeedsResultCode.PartiallySaved ? 
-                I18N.Translate(nameof(Resources.Exams_SpecialNeedsEditModal_SaveResultWarnSomeSavedSomeNot)) : null;
+            WarnMessage = result.ResultCode == ExaminationSaveSpecialNeedsResultCode.WarnSpecialNeedNotValidForStudentAndExaminationSomeMightHaveBeenSaved ? 
+                I18N.Translate(nameof(AppResources.Exams_SpecialNeedsEditModal_SaveResultWarnSomeSavedSomeNot)) : null;
         }
         catch
         {
             ErrorMessage = I18N.Translate(
-                nameof(Resources.Exams_SpecialNeedsEditModal_SaveResultErrorUnknownError));
+                nameof(AppResources.Exams_SpecialNeedsEditModal_SaveResultErrorUnknownError));
         }
         finally
         {
@@ -133,10 +133,10 @@ public partial class ExaminationsSpecialNeedsModalPageViewModel : ObservableObje
             // Returns true for the Save button and false for Discard. Discard falls through to
             // closing without saving.
             var decision = await Shell.Current.CurrentPage.DisplayAlert(
-                I18N.Translate(nameof(Resources.Exams_Detail_SpecialNeeds_ConfirmPopupTitle)).Text,
-                I18N.Translate(nameof(Resources.Exams_Detail_SpecialNeeds_ConfirmPopupMessage)).Text,
-                I18N.Translate(nameof(Resources.Common_Save)).Text,
-                I18N.Translate(nameof(Resources.Common_Discard)).Text);
+                I18N.Translate(nameof(AppResources.Exams_Detail_SpecialNeeds_ConfirmPopupTitle)).Text,
+                I18N.Translate(nameof(AppResources.Exams_Detail_SpecialNeeds_ConfirmPopupMessage)).Text,
+                I18N.Translate(nameof(AppResources.Common_Save)).Text,
+                I18N.Translate(nameof(AppResources.Common_Discard)).Text);
 
             if (decision)
             {

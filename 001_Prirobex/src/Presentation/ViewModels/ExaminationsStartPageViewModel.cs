@@ -7,7 +7,6 @@ using Prirobex.Business;
 using Prirobex.Presentation.Mappers;
 using Prirobex.Presentation.Models;
 using Prirobex.Presentation.Pages.Examinations;
-using Prirobex.Presentation.Tools.Messages;
 using Prirobex.Presentation.ViewModels.Base;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -108,13 +107,13 @@ public partial class ExaminationsStartPageViewModel : ViewModelBase
             var myExams = await _talExamService.GetMyExamsAsync(refresh);
 
             IEnumerable<ExaminationCardViewModel> suggestedExams = myExams.SuggestedExams.Select(exam =>
-                _examinationViewModelsMapper.MapCard(exam, isMyExam: false)
+                _examinationViewModelsMapper.MapCard(exam)
             );
             // Materialised because it is enumerated twice, once for the cards and once for the
             // event ids.
             List<Examination> bookedOrPreBookedExams = myExams.BookedExams.Concat(myExams.PreBookings).ToList();
             IEnumerable<ExaminationCardViewModel> bookedExams = bookedOrPreBookedExams.Select(
-                exam => _examinationViewModelsMapper.MapCard(exam, isMyExam: false)
+                exam => _examinationViewModelsMapper.MapCard(exam)
             );
             
             // Event ids may be null; a null here matches a suggested exam's null id too.

@@ -118,7 +118,7 @@ namespace Prirobex.Presentation.ViewModels
 			var viewModel = new CampusBusCampusSelectionContentViewModel(_bottomSheetService.BottomSheetSizeConstants, _preferenceService, campuses);
 			var contentView = new CampusSelectionContentView(viewModel);
 			var footerButton = new EvdevanBottomSheetButtonFooter(viewModel.FooterViewModel);
-			EvdevanCampus? result = await _bottomSheetService.ShowAsync<EvdevanCampus?>(contentView, viewModel, footerButton, reownBottomSheetView: false);
+			EvdevanCampus? result = await _bottomSheetService.ShowAsync<EvdevanCampus?>(contentView, viewModel, footerButton);
 			CampusBusCampus? selectedCampus = _campusBusConfig.Campuses
 				.FirstOrDefault(c => c.Id.ToString(CultureInfo.InvariantCulture) == result?.Id);
 
@@ -181,11 +181,11 @@ namespace Prirobex.Presentation.ViewModels
 		{
 			switch (result)
 			{
-				case CheckLocationPermissionResult.Success:
+				case CheckLocationPermissionResult.PermissionWasAlreadyGranted:
 					success();
 					break;
 
-				case CheckLocationPermissionResult.LocationDisabledOnPhone:
+				case CheckLocationPermissionResult.LocationDisabledOnPhoneMessage:
 					ShowPopupMessage(I18N.Translate("EvdevanMaps_Location_LocationDisabledOnPhoneMessage"));
 					break;
 

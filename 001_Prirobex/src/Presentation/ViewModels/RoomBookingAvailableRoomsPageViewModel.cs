@@ -64,7 +64,7 @@ public partial class RoomBookingAvailableRoomsPageViewModel : LoginAwareViewMode
         get
         {
             _timeLabel = IsTimeFilterEnabled
-                ? _roomBookingDateTimeMapper.MapToIntervalWithDayString(SelectedStart, SelectedEnd, shortStyle: false)
+                ? _roomBookingDateTimeMapper.MapToIntervalWithDayString(SelectedStart, SelectedEnd, skipTodayString: false)
                 : I18N.Translate("RoomBooking_DayPicker_EmptyFilterLabel");
             return _timeLabel;
         }
@@ -279,7 +279,7 @@ public partial class RoomBookingAvailableRoomsPageViewModel : LoginAwareViewMode
 
         switch (result?.Action)
         {
-            case RoomBookingAvailableRoomsTimeFilterResult.ResultAction.Save:
+            case RoomBookingAvailableRoomsTimeFilterResult.ResultAction.ApplyFilter:
                 var viewModel = result.ViewModel;
                 var start = viewModel.SelectedStart?.DateTime;
                 var end = viewModel.SelectedEnd?.DateTime;

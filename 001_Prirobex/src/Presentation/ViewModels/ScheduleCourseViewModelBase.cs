@@ -65,7 +65,7 @@ public class ScheduleCourseViewModelBase
         {
             // A string shorter than four characters makes Substring throw; the failure is reported
             // and the raw text is shown instead of crashing the view.
-            ReportUtil.ReportEvent("Schedule_ParsePeriodFailed", ReportUtil.CreateProperties(nameof(ScheduleSearchCourse),
+            ReportUtil.ReportEvent("Schedule_ParsePeriodFailed", ReportUtil.CreateProperties("ScheduleSearchCourse",
                 ("CourseCode", courseCode),
                 ("StartWeek", startYearWeek),
                 ("EndWeek", endYearWeek))

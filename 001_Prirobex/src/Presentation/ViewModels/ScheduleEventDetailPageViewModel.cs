@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Prirobex.Business;
 using Prirobex.Business.Models;
-using Prirobex.Exceptions;
 using Prirobex.Extensions;
 using Prirobex.I18n;
 using Prirobex.Presentation.Components;

@@ -132,7 +132,7 @@ public partial class ScheduleGroupDetailsPageViewModel : ViewModelBase
             var numberOfMoreCourses = mappedCourses.Length - MaxNumberOfCoursesToShow;
             HasMoreCoursesLabel = I18N.Translate(
                 key: "Schedule_Format_HasMoreCoursesFormat",
-                transform: text => string.Format(text, numberOfMoreCourses.ToString()));
+                formatFunc: text => string.Format(text, numberOfMoreCourses.ToString()));
         }
 
         Courses.ClearAndAddItems(courses);

@@ -13,7 +13,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using CommunityToolkit.Maui.Core;
-using static Prirobex.Presentation.Evdevan;
 
 namespace Prirobex.Presentation.ViewModels
 {

@@ -2,8 +2,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Prirobex.I18n;
 using Prirobex.Presentation.Models;
-using Prirobex.Presentation.ViewModels.Building;
-using Prirobex.Presentation.ViewModels.Locations;
 
 namespace Prirobex.Presentation.ViewModels;
 

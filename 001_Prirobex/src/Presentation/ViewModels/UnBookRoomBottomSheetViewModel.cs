@@ -64,13 +64,13 @@ public partial class UnBookRoomBottomSheetViewModel : BottomSheetViewModelBase
 		ShowCancelButton = false;
 		ShowSaveButton = false;
 
-		// Passing Loading as the delay state lets the container treat that state differently on
+		// Passing Loading as the loading state lets the container treat that state differently on
 		// entry; every change re-runs SetPropertiesBasedOnState.
 		State = new StateContainerViewModel
 		(
 			initialState: States.Initial,
-			stateChangeDelay: States.Loading,
-			onStateChanged: SetPropertiesBasedOnState
+			loadingState: States.Loading,
+			onCurrentStateChanged: SetPropertiesBasedOnState
 		);
 	}
 
@@ -85,7 +85,7 @@ public partial class UnBookRoomBottomSheetViewModel : BottomSheetViewModelBase
 			var result = await _roomBookingService.UnBookRoomAsync(StudentBooking.RoomExtId, StudentBooking.BookingId);
 
 			// If 'successful', then invalidate the student's current bookings. This forces the user's bookings list to reload the new state next time it appears.
-			if (result is { UnbookRoomResultCode: UnbookRoomResultCode.Successful })
+			if (result is { UnbookRoomResultCode: UnbookRoomResultCode.Success })
 			{
 				WeakReferenceMessenger.Default.Send(new RoomBookingUserDidBookOrUnbookRoom());
 				
@@ -112,24 +112,24 @@ public partial class UnBookRoomBottomSheetViewModel : BottomSheetViewModelBase
 
 				switch (result?.UnbookRoomResultCode)
 				{
-					// Parameter is not valid:
-					case UnbookRoomResultCode.WrongParameter:
+					// Booking is not found:
+					case UnbookRoomResultCode.ErrorBookingNotFound:
 						ErrorMessage = I18N.Translate(result.ErrorSv, result.ErrorEn);
-						// Only a wrong-parameter error suggests the local bookings list is stale,
+						// Only a booking-not-found error suggests the local bookings list is stale,
 						// so only that case asks for it to be reloaded.
 						invalidateMyBookingsAfterError = true;
 						break;
 
-					// Facility not found:
-					case UnbookRoomResultCode.NoFacility:
-					case UnbookRoomResultCode.FacilityNotBookable:
-					case UnbookRoomResultCode.FacilityNotAvailable:
-					case UnbookRoomResultCode.BookingNotAvailable:
+					// Room not found or the booking can't be unbooked by this user:
+					case UnbookRoomResultCode.ErrorRoomNotFound:
+					case UnbookRoomResultCode.ErrorNotAllowedBookingNotStudentBooking:
+					case UnbookRoomResultCode.ErrorNotAllowedBookingDoesNotBelongToUnbooker:
+					case UnbookRoomResultCode.ErrorTooLateToUnbook:
 						ErrorMessage = I18N.Translate(result.ErrorSv, result.ErrorEn);
 						break;
 
 					// Error reported by the service:
-					case UnbookRoomResultCode.ErrorFromService:
+					case UnbookRoomResultCode.ErrorTimeEditError:
 						ErrorMessage = I18N.Translate(result.ErrorSv, result.ErrorEn);
 						break;
 

@@ -6,5 +6,6 @@ namespace Prirobex.Presentation.Components.Maps;
 public enum EvdevanMapPinBaseAnchor
 {
     Bottom,
-    Center
+    Center,
+    Normal
 }

@@ -3,13 +3,6 @@ using Microsoft.Maui.Maps;
 
 namespace Prirobex.Presentation.Components.Maps
 {
-    public enum EvdevanMapPinBaseAnchor
-    {
-        Normal,
-        Center,
-        Bottom,
-    }
-
     public class EvdevanMapPinBase : Pin
     {
         /// <summary>

@@ -55,10 +55,10 @@ public partial class BottomSheetExamplePage : ContentPageBase
         // The switch value is read at click time, so toggling it while the sheet is open does not
         // change this call.
         await _bottomSheetService.ShowAsync(
-            content: content,
+            view: content,
             viewModel: viewModel,
             footer: null,
-            showModalOnClose: _ShowModalSwitch.IsToggled
+            awaitCloseAnimation: _ShowModalSwitch.IsToggled
             );
 
         // Runs after ShowAsync has been awaited, so the modal follows the sheet; with the switch
@@ -77,10 +77,10 @@ public partial class BottomSheetExamplePage : ContentPageBase
         );
 
         await _bottomSheetService.ShowAsync(
-            content: content, 
+            view: content, 
             viewModel: viewModel, 
             footer: null,
-            showModalOnClose: _ShowModalSwitch.IsToggled);
+            awaitCloseAnimation: _ShowModalSwitch.IsToggled);
         await this.ShowTestModalAsync();
     }
 
@@ -93,10 +93,10 @@ public partial class BottomSheetExamplePage : ContentPageBase
         var scrollableContent = CreateScrollViewContent();
         
         await _bottomSheetService.ShowAsync(
-            content: scrollableContent,
+            view: scrollableContent,
             viewModel: viewModel,
             footer: null,
-            showModalOnClose: _ShowModalSwitch.IsToggled
+            awaitCloseAnimation: _ShowModalSwitch.IsToggled
             );
         
         await this.ShowTestModalAsync();
@@ -115,10 +115,10 @@ public partial class BottomSheetExamplePage : ContentPageBase
         var content = CreateCloseButtonLayout(viewModel.CloseCommand);
         
         await _bottomSheetService.ShowAsync(
-            content: content,
+            view: content,
             viewModel: viewModel,
             footer: null,
-            showModalOnClose: _ShowModalSwitch.IsToggled
+            awaitCloseAnimation: _ShowModalSwitch.IsToggled
         );    
         await this.ShowTestModalAsync();
     }
@@ -141,10 +141,10 @@ public partial class BottomSheetExamplePage : ContentPageBase
         var footer = CreateCloseButtonLayout(viewModel.CloseCommand);
         
         await _bottomSheetService.ShowAsync(
-            content: scrollableContent,
+            view: scrollableContent,
             viewModel: viewModel,
             footer: footer,
-            showModalOnClose: _ShowModalSwitch.IsToggled
+            awaitCloseAnimation: _ShowModalSwitch.IsToggled
         );    
         await this.ShowTestModalAsync();
     }
@@ -160,10 +160,10 @@ public partial class BottomSheetExamplePage : ContentPageBase
         var content = new DemoBottomSheetWithStatesContentView(viewModel);
         var footer = new DemoEvdevanBottomSheetFooter(viewModel);
 
-        // This handler omits showModalOnClose and never calls ShowTestModalAsync, so the switch
+        // This handler omits awaitCloseAnimation and never calls ShowTestModalAsync, so the switch
         // has no effect on the sheet with states.
         await _bottomSheetService.ShowAsync(
-            content: content,
+            view: content,
             viewModel: viewModel,
             footer: footer
             );

@@ -20,7 +20,7 @@ public partial class ColorsPage : ContentPage
             Task.Delay(100).ContinueWith(_ =>
             { // specify this to avoid a crash in Android
                 // The continuation runs off the UI thread, so Content is set on the main thread.
-                MainThread.BeginInvokeOnMainThread(() =>
+                Dispatcher.Dispatch(() =>
                 {
                     Content = new ColorsContentView();
                 });

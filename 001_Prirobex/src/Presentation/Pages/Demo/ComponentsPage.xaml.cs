@@ -20,7 +20,7 @@ public partial class ComponentsPage : ContentPage
             Task.Delay(100).ContinueWith(_ =>
             {
                 // ContinueWith runs on a pool thread, so Content must be set on the main thread.
-                MainThread.BeginInvokeOnMainThread(() =>
+                Dispatcher.Dispatch(() =>
                 {
                     Content = new ComponentsContentView();
                 });

@@ -35,7 +35,7 @@ public class PressableDemoPage : ContentPage
 			// thread.
 			Task.Delay(100).ContinueWith(_ =>
 			{
-				MainThread.BeginInvokeOnMainThread(() =>
+				Dispatcher.Dispatch(() =>
 				{
 					Content = new PressableDemoContentView();
 				});

@@ -22,7 +22,7 @@ public partial class TextStylePage : ContentPage
                 {
                     // The continuation runs off the UI thread, but Content must be set on the main
                     // thread.
-                    MainThread.BeginInvokeOnMainThread(() =>
+                    Dispatcher.Dispatch(() =>
                     {
                         Content = new TextStyleContentView();
                     });

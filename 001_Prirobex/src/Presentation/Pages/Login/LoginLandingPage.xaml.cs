@@ -3,7 +3,6 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Compatibility;
 using Microsoft.Maui.Controls.Xaml;
-using Prirobex.Backend.Services.Interface;
 using Prirobex.Presentation.ViewModels;
 using Microsoft.Extensions.DependencyInjection;
 

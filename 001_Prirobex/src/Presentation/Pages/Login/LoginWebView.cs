@@ -48,12 +48,12 @@ namespace Prirobex.Presentation.Pages.Login
                         .ToDictionary((kvp) => kvp.Key, (kvp) => Uri.UnescapeDataString(kvp.Value).Replace("+", " "));
 
                     ViewModel.AddLoginErrors(errorsDict);
-                    var reportProperties = ReportUtil.CreateProperties("LoginWebView_WebViewOnNavigating", additionalProperties: new (string, object)[]
+                    var reportProperties = ReportUtil.CreateProperties("LoginWebView_WebViewOnNavigating", properties: new (string, object)[]
                     {
                     ("Url", urlWithoutParameters ?? ""),
                     ("QueryParams", "[" + string.Join(",", errorsDict.Select(kvp => kvp.Key + "=" + kvp.Value)) + "]")
                     });
-                    ReportUtil.ReportException(new ApplicationException("Error completing login"), additionalProperties: reportProperties);
+                    ReportUtil.ReportException(new ApplicationException("Error completing login"), properties: reportProperties);
                 }
             }
         }

@@ -1,0 +1,241 @@
+// Stand-in for the phone's main (UI) thread: one thread with a work queue and a
+// SynchronizationContext, behind MAUI's IDispatcher/IDispatcherProvider. View-model work,
+// awaited continuations and UI updates all run here, one at a time, as on the phone.
+
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Diagnostics.Tracing;
+
+namespace Prirobex.Host;
+
+/// <summary>
+/// The main thread's loop. The host runs it on the program's own thread: work posted from any
+/// thread is queued and run here.
+/// </summary>
+public sealed class MainLoop : SynchronizationContext
+{
+    private readonly ConcurrentQueue<Action> _queue = new();
+    private readonly AutoResetEvent _signal = new(false);
+    private readonly Thread _thread = Thread.CurrentThread;
+    private readonly HttpWatch _http = new();
+    private int _pendingDelayed;
+    private bool _changed = true;
+
+    /// <summary>Called when the queue has run dry after work ran, before the loop waits (the host syncs the screen here).</summary>
+    public Action? Idle { get; set; }
+
+    /// <summary>Called with an exception that escaped a work item.</summary>
+    public Action<Exception>? Crashed { get; set; }
+
+    public bool IsMainThread => Thread.CurrentThread == _thread;
+
+    public void Install()
+    {
+        SetSynchronizationContext(this);
+        DispatcherProvider.SetCurrent(new HostDispatcherProvider(new HostDispatcher(this)));
+    }
+
+    public override void Post(SendOrPostCallback d, object? state) => Enqueue(() => d(state));
+
+    public override void Send(SendOrPostCallback d, object? state)
+    {
+        if (IsMainThread)
+        {
+            d(state);
+            return;
+        }
+
+        using var done = new ManualResetEventSlim();
+        Exception? error = null;
+        Enqueue(() =>
+        {
+            try { d(state); }
+            catch (Exception e) { error = e; }
+            finally { done.Set(); }
+        });
+        done.Wait();
+        if (error != null) throw error;
+    }
+
+    public override SynchronizationContext CreateCopy() => this;
+
+    public void Enqueue(Action action)
+    {
+        _queue.Enqueue(action);
+        _signal.Set();
+    }
+
+    /// <summary>Tells the loop that something ran outside it (a command), so Idle is called again.</summary>
+    public void MarkChanged() => _changed = true;
+
+    private void IdleIfChanged()
+    {
+        if (!_changed) return;
+        _changed = false;
+        Idle?.Invoke();
+    }
+
+    /// <summary>Wakes the loop without work (new input arrived).</summary>
+    public void Wake() => _signal.Set();
+
+    /// <summary>Runs the action after the delay; until then the loop does not count as settled.</summary>
+    public void EnqueueDelayed(TimeSpan delay, Action action)
+    {
+        Interlocked.Increment(ref _pendingDelayed);
+        Timer? timer = null;
+        timer = new Timer(_ =>
+        {
+            timer?.Dispose();
+            Enqueue(() =>
+            {
+                Interlocked.Decrement(ref _pendingDelayed);
+                action();
+            });
+        }, null, delay, Timeout.InfiniteTimeSpan);
+    }
+
+    /// <summary>Runs queued work until nothing is left; returns whether anything ran.</summary>
+    public bool RunPending()
+    {
+        var ran = false;
+        while (_queue.TryDequeue(out var action))
+        {
+            ran = _changed = true;
+            try
+            {
+                action();
+            }
+            catch (Exception e)
+            {
+                Crashed?.Invoke(e);
+            }
+        }
+
+        return ran;
+    }
+
+    /// <summary>Runs queued work, then waits for more until <paramref name="until"/> says stop.</summary>
+    public void Pump(Func<bool> until, int waitMs = 50)
+    {
+        while (true)
+        {
+            if (RunPending()) continue;
+            IdleIfChanged();
+            if (!_queue.IsEmpty) continue;
+            if (until()) return;
+            _signal.WaitOne(waitMs);
+        }
+    }
+
+    /// <summary>
+    /// Lets pending async work settle: runs the queue until it has been empty for
+    /// <paramref name="quietMs"/> with no web request and no delayed dispatch outstanding, and no
+    /// timer (a Task.Delay) started since the last settle still pending, for at most
+    /// <paramref name="timerGraceMs"/> of quiet; or until <paramref name="maxMs"/> have passed.
+    /// </summary>
+    public void Settle(int quietMs, int maxMs, int timerGraceMs = 3000)
+    {
+        var total = Stopwatch.StartNew();
+        var quiet = Stopwatch.StartNew();
+        while (total.ElapsedMilliseconds < maxMs)
+        {
+            if (RunPending())
+            {
+                quiet.Restart();
+                continue;
+            }
+
+            IdleIfChanged();
+            if (!_queue.IsEmpty) continue;
+            if (_http.InFlight > 0 || Volatile.Read(ref _pendingDelayed) > 0)
+            {
+                quiet.Restart();
+            }
+            else if (quiet.ElapsedMilliseconds >= quietMs
+                     && (Timer.ActiveCount <= _timerBaseline || quiet.ElapsedMilliseconds >= timerGraceMs))
+            {
+                break;
+            }
+
+            _signal.WaitOne(20);
+        }
+
+        // Timers still running now are long-lived (pools, repeating timers): later settles don't wait for them.
+        _timerBaseline = Timer.ActiveCount;
+    }
+
+    private long _timerBaseline;
+
+    /// <summary>Counts the web requests in flight (any HttpClient in the process).</summary>
+    private sealed class HttpWatch : EventListener
+    {
+        private int _inFlight;
+        public int InFlight => Volatile.Read(ref _inFlight);
+
+        protected override void OnEventSourceCreated(EventSource source)
+        {
+            if (source.Name == "System.Net.Http") EnableEvents(source, EventLevel.Informational);
+        }
+
+        protected override void OnEventWritten(EventWrittenEventArgs e)
+        {
+            if (e.EventName == "RequestStart") Interlocked.Increment(ref _inFlight);
+            else if (e.EventName == "RequestStop") Interlocked.Decrement(ref _inFlight);
+        }
+    }
+}
+
+/// <summary>MAUI's dispatcher for the main thread.</summary>
+public sealed class HostDispatcher(MainLoop loop) : IDispatcher
+{
+    public bool IsDispatchRequired => !loop.IsMainThread;
+
+    public bool Dispatch(Action action)
+    {
+        loop.Enqueue(action);
+        return true;
+    }
+
+    public bool DispatchDelayed(TimeSpan delay, Action action)
+    {
+        loop.EnqueueDelayed(delay, action);
+        return true;
+    }
+
+    public IDispatcherTimer CreateTimer() => new HostDispatcherTimer(loop);
+}
+
+/// <summary>Every thread gets the main thread's dispatcher.</summary>
+public sealed class HostDispatcherProvider(IDispatcher dispatcher) : IDispatcherProvider
+{
+    public IDispatcher GetForCurrentThread() => dispatcher;
+}
+
+/// <summary>A dispatcher timer whose ticks run on the main loop.</summary>
+public sealed class HostDispatcherTimer(MainLoop loop) : IDispatcherTimer
+{
+    private Timer? _timer;
+
+    public TimeSpan Interval { get; set; }
+    public bool IsRepeating { get; set; } = true;
+    public bool IsRunning => _timer != null;
+    public event EventHandler? Tick;
+
+    public void Start()
+    {
+        Stop();
+        var period = IsRepeating ? Interval : Timeout.InfiniteTimeSpan;
+        _timer = new Timer(_ => loop.Enqueue(() =>
+        {
+            if (!IsRunning) return;
+            if (!IsRepeating) Stop();
+            Tick?.Invoke(this, EventArgs.Empty);
+        }), null, Interval, period);
+    }
+
+    public void Stop()
+    {
+        _timer?.Dispose();
+        _timer = null;
+    }
+}
