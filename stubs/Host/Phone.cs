@@ -18,15 +18,12 @@ public sealed class Phone
     private IMauiContext _context = null!;
     private Page? _shown;
 
-    public Phone(MainLoop loop)
+    public Phone()
     {
-        Loop = loop;
         Browser = new Browser(Notice);
     }
 
-    public MainLoop Loop { get; }
     public Browser Browser { get; }
-    public Application App { get; private set; } = null!;
     public Window Window { get; private set; } = null!;
 
     /// <summary>The alert on the screen, if any (the first of those requested).</summary>
@@ -52,7 +49,7 @@ public sealed class Phone
     public void Start(Func<MauiApp> createMauiApp)
     {
         var mauiApp = createMauiApp();
-        App = (Application)mauiApp.Services.GetRequiredService<IApplication>();
+        var app = (Application)mauiApp.Services.GetRequiredService<IApplication>();
 
         var scope = mauiApp.Services.CreateScope();
         _context = new MauiContext(new HostServices(scope.ServiceProvider, this));
@@ -61,7 +58,7 @@ public sealed class Phone
             service.Initialize(scope.ServiceProvider);
         }
 
-        Window = (Window)((IApplication)App).CreateWindow(new ActivationState(_context));
+        Window = (Window)((IApplication)app).CreateWindow(new ActivationState(_context));
         Window.Handler = new HostWindowHandler(_context);
         SubscribeAlerts();
 

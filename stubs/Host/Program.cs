@@ -34,7 +34,7 @@ Console.SetOut(Console.Error);
 
 var loop = new MainLoop();
 loop.Install();
-var phone = new Phone(loop);
+var phone = new Phone();
 var screen = new Screen(phone);
 loop.Crashed = e => phone.Notice($"[host] unhandled exception (the phone would close the app): {e}");
 loop.Idle = phone.Sync;
