@@ -31,10 +31,12 @@ public static class Finger
         if (gesture.Command?.CanExecute(parameter) == true) gesture.Command.Execute(parameter);
     }
 
-    /// <summary>Typing replaces the text; a search bar then presses search (its SearchCommand runs).</summary>
+    /// <summary>Typing replaces the text; an entry then presses return (Completed, ReturnCommand), a search bar
+    /// search (its SearchCommand runs).</summary>
     public static void Type(InputView input, string text)
     {
         input.Text = text;
+        if (input is Entry entry) ((IEntryController)entry).SendCompleted();
     }
 
     public static void Type(SearchBar search, string text)
@@ -82,5 +84,11 @@ public static class Finger
         var items = (list.ItemsSource as System.Collections.IEnumerable)?.Cast<object>().ToList() ?? [];
         var index = items.IndexOf(item);
         list.NotifyRowTapped(0, index < 0 ? 0 : index, null);
+    }
+
+    /// <summary>A swipe to the end of a list: each shown list that loads more near its end is asked for more.</summary>
+    public static void Scroll(IEnumerable<ItemsView> lists)
+    {
+        foreach (var list in lists.Where(l => l.RemainingItemsThreshold >= 0)) list.SendRemainingItemsThresholdReached();
     }
 }

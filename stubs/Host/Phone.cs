@@ -141,13 +141,25 @@ public sealed class Phone
             var old = _shown;
             _shown = shown;
             old?.SendDisappearing();
+            if (old != null) Navigated(old, "SendNavigatedFrom", typeof(NavigatedFromEventArgs), shown);
             shown?.SendAppearing();
+            if (shown != null) Navigated(shown, "SendNavigatedTo", typeof(NavigatedToEventArgs), old);
         }
 
         if (shown != null)
         {
             foreach (var webView in Screen.Visible(shown).OfType<WebView>()) Browser.Visit(webView);
         }
+    }
+
+    /// <summary>OnNavigatedTo/From, which the platform's navigation raises (internal in MAUI: reached by reflection).</summary>
+    private static void Navigated(Page page, string method, Type argsType, Page? other)
+    {
+        var constructor = argsType.GetConstructors(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).First();
+        var args = constructor.GetParameters()
+            .Select(p => p.ParameterType == typeof(Page) ? other : p.ParameterType == typeof(NavigationType) ? NavigationType.Push : p.HasDefaultValue ? p.DefaultValue : null)
+            .ToArray();
+        typeof(Page).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, [argsType])?.Invoke(page, [constructor.Invoke(args)]);
     }
 
     public void EnsureHandler(VisualElement element)

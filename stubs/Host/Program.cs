@@ -13,7 +13,7 @@
 using Prirobex.Host;
 
 const string Help = """
-    commands: show | tabs | tab NAME | tap N | type N TEXT | pick N VALUE | back | sleep | resume | quit
+    commands: show | tabs | tab NAME | tap N | type N TEXT | pick N VALUE | scroll | back | sleep | resume | quit
     """;
 
 var dataFolder = Environment.GetEnvironmentVariable("PRIROBEX_HOST_DATA")
@@ -125,6 +125,9 @@ void Run(string verb, string[] parts)
         case "pick":
             var picker = Target(parts);
             (picker.Pick ?? throw new InvalidOperationException($"{picker.What} is no picker")).Invoke(Arg(parts, 2, "pick N VALUE"));
+            break;
+        case "scroll":
+            Finger.Scroll(phone.ShownPage is { } shownPage ? Screen.Visible(shownPage).OfType<ItemsView>() : []);
             break;
         case "back":
             phone.Back();
