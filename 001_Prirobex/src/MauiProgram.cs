@@ -1,3 +1,4 @@
+using Prirobex.Backend.Mock;
 using Prirobex.Business;
 using Prirobex.Commons;
 using Prirobex.Commons.Config;
@@ -47,6 +48,14 @@ public static class MauiProgram
             .ConfigureWorkarounds();
 
         builder.Services.AddPrirobex(configuration);
+#if DEBUG
+        // A debug build runs with the testing services over the normal ones: the settings page's
+        // debug menu moves this clock, and its overrides go to the backend on every call.
+        builder.Services
+            .AddSingleton<IClock, MockClock>()
+            .AddSingleton<ITestingService, TestingService>()
+            .AddSingleton<IBackendTestingService>(services => (TestingService)services.GetRequiredService<ITestingService>());
+#endif
 
         var app = builder.Build();
 

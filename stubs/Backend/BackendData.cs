@@ -53,6 +53,8 @@ internal class StudentData
     public string Pnr { get; set; } = "";
     public bool CanOverride { get; set; }
     public List<string> RegisteredCourses { get; set; } = new();
+    /// <summary>Registered courses whose exams the student may not sit yet (e.g. compulsory labs not passed).</summary>
+    public List<string> MissingPrerequisites { get; set; } = new();
     public Dictionary<string, string> CourseEventStatus { get; set; } = new();
     public List<string> ProgramGroups { get; set; } = new();
     public List<CriterionData> SavedCriteria { get; set; } = new();
@@ -85,6 +87,7 @@ internal class SpecialNeedData
     public string EnText { get; set; } = "";
     public string? ExtraText { get; set; }
     public int ExtendedTimeMinutes { get; set; }
+    public List<string> Localities { get; set; } = new();
     public int OrderNr { get; set; }
 }
 
@@ -217,11 +220,13 @@ internal class EventData
     public string ActivitySv { get; set; } = "";
     public string ActivityEn { get; set; } = "";
     public string Room { get; set; } = "";
+    public List<string> OtherRooms { get; set; } = new();
     public string Teacher { get; set; } = "";
     public List<int> Days { get; set; } = new();
     public TimeSpan Start { get; set; }
     public TimeSpan End { get; set; }
     public string? VideoConfUrl { get; set; }
+    public string? VideoConfPassword { get; set; }
 }
 
 internal class CampusBusData

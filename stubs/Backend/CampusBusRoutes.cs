@@ -1,6 +1,6 @@
 // Part of the backend stand-in (see Program.cs): the campus bus (its stops and campuses, the timetable built
-// from each route's departures, and live buses placed along their route by the time of day), the app config,
-// the campus map pages and who-am-I.
+// from each route's departures, and live buses placed along their route by the time of day), its read-more
+// pages, the app config, the campus map pages and who-am-I.
 using System.Net;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -19,7 +19,14 @@ internal static class CampusBusRoutes
     {
         var bus = state.Data.CampusBus;
 
-        app.MapGet("/api/campusbuss/v3/config", () => Http.Json(BusConfig(bus)));
+        app.MapGet("/api/campusbuss/v3/config", (HttpRequest request) => Http.Json(BusConfig(bus, Http.BaseUrl(request))));
+
+        // Stands in for the campus bus read-more pages the config links to (its traffic information).
+        app.MapGet("/campusbus/readmore/{language}", (string language) =>
+        {
+            var text = WebUtility.HtmlEncode(language == "en" ? bus.ReadMoreEn : bus.ReadMoreSv);
+            return Results.Content($"<html><head><meta charset=\"utf-8\"><title>{text}</title></head><body><p>{text}</p></body></html>", "text/html; charset=utf-8");
+        });
 
         app.MapGet("/api/campusbuss/v3/timetable", () =>
         {
@@ -92,7 +99,7 @@ internal static class CampusBusRoutes
                     NewTimeSlotsReleasedTimeHour = config.NewTimeSlotsReleasedTimeHour,
                     NewTimeSlotsReleasedTimeMinute = config.NewTimeSlotsReleasedTimeMinute
                 },
-                CampusBusV3Config = BusConfig(bus),
+                CampusBusV3Config = BusConfig(bus, Http.BaseUrl(request)),
                 MazeMapConfig = new MazeMapConfigDTO
                 {
                     MazeMapStartUrlSv = Http.BaseUrl(request) + "maps/",
@@ -134,12 +141,12 @@ internal static class CampusBusRoutes
         });
     }
 
-    private static CampusBusV3ConfigDto BusConfig(CampusBusData bus)
+    private static CampusBusV3ConfigDto BusConfig(CampusBusData bus, string baseUrl)
     {
         return new CampusBusV3ConfigDto
         {
-            CampusBusReadMoreSv = bus.ReadMoreSv,
-            CampusBusReadMoreEn = bus.ReadMoreEn,
+            CampusBusReadMoreSv = baseUrl + "campusbus/readmore/sv",
+            CampusBusReadMoreEn = baseUrl + "campusbus/readmore/en",
             Campuses = bus.Campuses.Select(c => new BusCampusV3Dto { Id = c.Id, Name = c.Name, Latitude = c.Latitude, Longitude = c.Longitude, Zoom = c.Zoom }).ToList(),
             BusStops = bus.BusStops.Select(s => new BusStopV3Dto
             {

@@ -86,6 +86,7 @@ internal static class ExamRoutes
             var result = new TALBookingResult { Registered = exam != null && student.Data.RegisteredCourses.Contains(exam.CourseCode) };
             result.BookingResultCode = BookingClosedCode(state, exam, now)
                                        ?? (result.Registered != true ? TALBookingResultCode.ErrorNotRegisteredStudent : null)
+                                       ?? (student.Data.MissingPrerequisites.Contains(exam!.CourseCode) ? TALBookingResultCode.ErrorMissingPrerequisitesStudent : null)
                                        ?? (student.ExamBookings.ContainsKey(eventId) ? TALBookingResultCode.ErrorAlreadyBooked : null);
             if (result.BookingResultCode == null && IsFull(state, exam!))
             {
@@ -196,16 +197,18 @@ internal static class ExamRoutes
             {
                 var exam = Find(state, eventId);
                 var possible = exam == null ? new List<int>() : PossibleSpecialNeeds(state, exam, student).Select(n => n.SpecialNeedStudentId).ToList();
+                // A need offered only at some localities can't be saved for an exam elsewhere; the others still are.
+                var valid = exam == null ? possible : PossibleSpecialNeeds(state, exam, student).Where(n => n.Localities.Count == 0 || n.Localities.Contains(exam.Locality)).Select(n => n.SpecialNeedStudentId).ToList();
                 var code = exam == null ? TALSaveExamSpecialNeedsResultCode.InternalError
                     : !student.ExamBookings.ContainsKey(eventId) && !student.PreBookings.ContainsKey(eventId) ? TALSaveExamSpecialNeedsResultCode.ErrorNoBooking
                     : exam.IsCancelled ? TALSaveExamSpecialNeedsResultCode.ErrorExaminationIsCancelled
                     : now.Date > state.Day(exam.RegistrationEndDay) ? TALSaveExamSpecialNeedsResultCode.ErrorExaminationIsClosedForBooking
                     : !possible.Any() ? TALSaveExamSpecialNeedsResultCode.ErrorNoSpecialNeedsTimePeriod
-                    : wanted.Except(possible).Any() ? TALSaveExamSpecialNeedsResultCode.WarnSpecialNeedNotValidForStudentAndExaminationSomeMightHaveBeenSaved
+                    : wanted.Except(valid).Any() ? TALSaveExamSpecialNeedsResultCode.WarnSpecialNeedNotValidForStudentAndExaminationSomeMightHaveBeenSaved
                     : TALSaveExamSpecialNeedsResultCode.Saved;
                 if (code == TALSaveExamSpecialNeedsResultCode.Saved || code == TALSaveExamSpecialNeedsResultCode.WarnSpecialNeedNotValidForStudentAndExaminationSomeMightHaveBeenSaved)
                 {
-                    student.SavedSpecialNeeds[eventId] = wanted.Intersect(possible).ToList();
+                    student.SavedSpecialNeeds[eventId] = wanted.Intersect(valid).ToList();
                 }
 
                 return Http.Json(new GenericRestResponseDTOTALExamDTOTALSaveExamSpecialNeedsResult { Metadata = new GenericRestResponseDTOMetadataTALSaveExamSpecialNeedsResult { CustomResult = new TALSaveExamSpecialNeedsResult { SaveExamSpecialNeedsResultCode = code } }, Results = Exams(state, Occurrences(state, exam), student, now, true) });
@@ -334,7 +337,7 @@ internal static class ExamRoutes
             IsDigitalExamination = exam.IsDigital,
             ShowRequestComputer = exam.IsDigital && booked,
             IsPnrRequestingComputer = requesting,
-            CanRequestComputer = exam.IsDigital && booked && open && !requesting && ComputersLeft(state, exam) > 0,
+            CanRequestComputer = exam.IsDigital && booked && open,
             PnrPossibleSpecialNeedStudentIdResult = registration || withSpecialNeeds ? possible.Select(n => (int?)n.SpecialNeedStudentId).ToList() : null,
             PnrSavedSpecialNeedStudentIdResult = registration ? saved.Select(i => (int?)i).ToList() : null,
             PnrExtendedTimeInMinutes = registration ? possible.Where(n => saved.Contains(n.SpecialNeedStudentId)).Select(n => n.ExtendedTimeMinutes).DefaultIfEmpty(0).Max() : null

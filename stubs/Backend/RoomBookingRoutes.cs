@@ -1,6 +1,6 @@
 // Part of the backend stand-in (see Program.cs): student room booking. Rooms are bookable by the hour inside
 // their opening hours and the booking window of the config; a slot is taken by a booking or by a scheduled
-// event in the room.
+// event in the room. A room's map address is its campus's map page (see CampusBusRoutes), naming the room.
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Prirobex.Backend.BackendApiClient.Generated.Models;
@@ -17,7 +17,7 @@ internal static class RoomBookingRoutes
         {
             lock (state.Sync)
             {
-                var bookings = MyBookings(state, Http.Student(context), Http.Now(context));
+                var bookings = MyBookings(state, Http.Student(context), Http.Now(context), Http.BaseUrl(context.Request));
                 return Http.Json(new GenericRestResponseDTOStudentRoomBookingDTOObject { Metadata = ExamRoutes.Metadata(0, bookings.Count, bookings.Count, bookings.Count), Results = bookings });
             }
         });
@@ -44,7 +44,7 @@ internal static class RoomBookingRoutes
                     .ToList();
                 var skipped = matching.Count(r => query.SkipRoomsExtIds?.Contains(r.ExtId) == true);
                 var page = matching.Where(r => query.SkipRoomsExtIds?.Contains(r.ExtId) != true).Take(query.Limit ?? 10)
-                    .Select(r => Room(state, r, Slots(state, r, start.Value.Date).Where(s => s >= start.Value.Date + TimeSpan.FromHours(start.Value.Hour)), student, now, start, end))
+                    .Select(r => Room(state, r, Slots(state, r, start.Value.Date).Where(s => s >= start.Value.Date + TimeSpan.FromHours(start.Value.Hour)), student, now, start, end, Http.BaseUrl(context.Request)))
                     .ToList();
                 return Http.Json(new GenericRestResponseDTOStudentRoomDTOFindRoomsResult
                 {
@@ -66,7 +66,7 @@ internal static class RoomBookingRoutes
 
                 var now = Http.Now(context);
                 var slots = Enumerable.Range(0, config.NumberOfForwardBookingDays).SelectMany(d => Slots(state, room, now.Date.AddDays(d)));
-                return Http.Json(Room(state, room, slots, Http.Student(context), now, null, null));
+                return Http.Json(Room(state, room, slots, Http.Student(context), now, null, null, Http.BaseUrl(context.Request)));
             }
         });
 
@@ -79,10 +79,10 @@ internal static class RoomBookingRoutes
                 var now = Http.Now(context);
                 var start = Http.ParseLocal(request.StartDateTimeString);
                 var end = Http.ParseLocal(request.EndDateTimeString);
-                var (code, booking) = Book(state, student, request.RoomExtId, start, end, now);
+                var (code, booking) = Book(state, student, request.RoomExtId, start, end, now, Http.BaseUrl(context.Request));
                 var result = new BookRoomResult(student.Data.LiUid, request.RoomExtId, request.StartDateTimeString, request.EndDateTimeString, booking, code,
                     code == BookRoomResultCode.Success ? null : ErrorSv(code), code == BookRoomResultCode.Success ? null : ErrorEn(code));
-                var bookings = MyBookings(state, student, now);
+                var bookings = MyBookings(state, student, now, Http.BaseUrl(context.Request));
                 return Http.Json(new GenericRestResponseDTOStudentRoomBookingDTOBookRoomResult
                 {
                     Metadata = new GenericRestResponseDTOMetadataBookRoomResult(new GenericRestResponseDTOMetadataResultset(bookings.Count, 0, bookings.Count, bookings.Count), result),
@@ -128,8 +128,8 @@ internal static class RoomBookingRoutes
                     state.RoomBookings.Remove(booking);
                 }
 
-                var bookings = MyBookings(state, student, now);
-                var result = new UnbookRoomResult(student.Data.LiUid, request.RoomExtId, booking == null ? null : Booking(state, booking, now), code,
+                var bookings = MyBookings(state, student, now, Http.BaseUrl(context.Request));
+                var result = new UnbookRoomResult(student.Data.LiUid, request.RoomExtId, booking == null ? null : Booking(state, booking, now, Http.BaseUrl(context.Request)), code,
                     code == UnbookRoomResultCode.Success ? null : $"Avbokningen gick inte: {code.Name}", code == UnbookRoomResultCode.Success ? null : $"The booking could not be cancelled: {code.Name}");
                 return Http.Json(new GenericRestResponseDTOStudentRoomBookingDTOUnbookRoomResult
                 {
@@ -140,7 +140,7 @@ internal static class RoomBookingRoutes
         });
     }
 
-    private static (BookRoomResultCode Code, StudentRoomBookingDTO? Booking) Book(BackendState state, StudentState student, string? roomExtId, DateTime? start, DateTime? end, DateTime now)
+    private static (BookRoomResultCode Code, StudentRoomBookingDTO? Booking) Book(BackendState state, StudentState student, string? roomExtId, DateTime? start, DateTime? end, DateTime now, string baseUrl)
     {
         var config = state.Data.RoomBooking;
         var room = state.Data.Rooms.FirstOrDefault(r => r.ExtId == roomExtId);
@@ -201,7 +201,7 @@ internal static class RoomBookingRoutes
             return (BookRoomResultCode.ErrorReachedMax4HBooked, null);
         }
 
-        return (BookRoomResultCode.Success, Booking(state, state.AddRoomBooking(room.ExtId, start.Value, end.Value, student), now));
+        return (BookRoomResultCode.Success, Booking(state, state.AddRoomBooking(room.ExtId, start.Value, end.Value, student), now, baseUrl));
     }
 
     private static string ErrorSv(BookRoomResultCode code) =>
@@ -237,7 +237,7 @@ internal static class RoomBookingRoutes
     private static IEnumerable<(DateTime Start, DateTime End, RoomBooking? Booking)> Occupied(BackendState state, string roomExtId)
     {
         return state.RoomBookings.Where(b => b.RoomExtId == roomExtId).Select(b => (b.Start, b.End, (RoomBooking?)b))
-            .Concat(state.Events.Where(e => e.Data.Room == roomExtId).Select(e => (e.Start, e.End, (RoomBooking?)null)));
+            .Concat(state.Events.Where(e => e.Data.Room == roomExtId || e.Data.OtherRooms.Contains(roomExtId)).Select(e => (e.Start, e.End, (RoomBooking?)null)));
     }
 
     /// <summary>
@@ -270,7 +270,7 @@ internal static class RoomBookingRoutes
         }
     }
 
-    private static StudentRoomDTO Room(BackendState state, RoomData room, IEnumerable<DateTime>? slots, StudentState? student, DateTime now, DateTime? queryStart, DateTime? queryEnd)
+    private static StudentRoomDTO Room(BackendState state, RoomData room, IEnumerable<DateTime>? slots, StudentState? student, DateTime now, DateTime? queryStart, DateTime? queryEnd, string baseUrl)
     {
         var occupied = Occupied(state, room.ExtId).ToList();
         var config = state.Data.RoomBooking;
@@ -284,6 +284,7 @@ internal static class RoomBookingRoutes
             Longitude = room.Longitude,
             Size = room.Size,
             Comment = room.Comment,
+            MapUrl = baseUrl + "maps/" + room.Campus + "?room=" + Uri.EscapeDataString(room.ExtId),
             DoesNotMatchQuery = false,
             Availabilities = slots?.Select(start =>
             {
@@ -304,14 +305,14 @@ internal static class RoomBookingRoutes
         };
     }
 
-    private static StudentRoomBookingDTO Booking(BackendState state, RoomBooking booking, DateTime now)
+    private static StudentRoomBookingDTO Booking(BackendState state, RoomBooking booking, DateTime now, string baseUrl)
     {
         var room = state.Data.Rooms.First(r => r.ExtId == booking.RoomExtId);
-        return new StudentRoomBookingDTO(booking.Id, booking.Student?.Data.LiUid, booking.RoomExtId, Http.Format(booking.Start), Http.Format(booking.End), "", Room(state, room, null, booking.Student, now, null, null));
+        return new StudentRoomBookingDTO(booking.Id, booking.Student?.Data.LiUid, booking.RoomExtId, Http.Format(booking.Start), Http.Format(booking.End), "", Room(state, room, null, booking.Student, now, null, null, baseUrl));
     }
 
-    private static List<StudentRoomBookingDTO> MyBookings(BackendState state, StudentState student, DateTime now)
+    private static List<StudentRoomBookingDTO> MyBookings(BackendState state, StudentState student, DateTime now, string baseUrl)
     {
-        return state.RoomBookings.Where(b => b.Student == student && b.End > now).OrderBy(b => b.Start).Select(b => Booking(state, b, now)).ToList();
+        return state.RoomBookings.Where(b => b.Student == student && b.End > now).OrderBy(b => b.Start).Select(b => Booking(state, b, now, baseUrl)).ToList();
     }
 }

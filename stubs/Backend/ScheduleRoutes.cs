@@ -68,14 +68,14 @@ internal static class ScheduleRoutes
 
         app.MapGet("/api/schedule/v2/me", (HttpContext context) => Locked(state, context, student =>
         {
-            var events = MyEvents(state, student).Select(e => Event(state, e)).ToList();
+            var events = MyEvents(state, student).Select(e => Event(state, e, context.Request)).ToList();
             return Http.Json(new GenericRestResponseDTOScheduleEventObject { Metadata = ExamRoutes.Metadata(0, events.Count, events.Count, events.Count), Results = events });
         }));
 
         app.MapGet("/api/schedule/events/{eventId}", (HttpContext context, string eventId) => Locked(state, context, student =>
         {
             var item = state.Events.FirstOrDefault(e => e.Id == eventId);
-            return item == null ? Results.NotFound() : Http.Json(Event(state, item));
+            return item == null ? Results.NotFound() : Http.Json(Event(state, item, context.Request));
         }));
 
         app.MapGet("/api/scheduleproxy/v1/ical/{key}", (string key) =>
@@ -270,12 +270,17 @@ internal static class ScheduleRoutes
         return $"{courseEvent?.CourseCode} {e.Data.ActivitySv}".Trim();
     }
 
-    private static string RoomName(BackendState state, ScheduleEventItem e) => state.Data.Rooms.FirstOrDefault(r => r.ExtId == e.Data.Room)?.Name ?? e.Data.Room;
+    private static List<RoomData> Rooms(BackendState state, ScheduleEventItem e) =>
+        new[] { e.Data.Room }.Concat(e.Data.OtherRooms).Select(id => state.Data.Rooms.FirstOrDefault(r => r.ExtId == id)).OfType<RoomData>().ToList();
 
-    private static ScheduleEvent Event(BackendState state, ScheduleEventItem e)
+    private static string RoomName(BackendState state, ScheduleEventItem e) => string.Join(", ", Rooms(state, e).Select(r => r.Name).DefaultIfEmpty(e.Data.Room));
+
+    /// <summary>
+    /// Each room carries the address of its campus map page (the stand-in's map site) with the room named.
+    /// </summary>
+    private static ScheduleEvent Event(BackendState state, ScheduleEventItem e, HttpRequest request)
     {
         var courseEvent = state.Data.Schedule.CourseEvents.FirstOrDefault(c => c.ExtID == e.Data.CourseEvent);
-        var room = state.Data.Rooms.FirstOrDefault(r => r.ExtId == e.Data.Room);
         return new ScheduleEvent
         {
             EventId = e.Id,
@@ -285,10 +290,11 @@ internal static class ScheduleRoutes
             Comment = "",
             Information = "",
             TeachingActivities = new List<ScheduleEventTeachingActivity> { new() { TimeEditId = "ta-" + e.Data.ActivityEn.ToLowerInvariant().Replace(' ', '-'), Code = e.Data.ActivitySv, NameSv = e.Data.ActivitySv, NameEn = e.Data.ActivityEn } },
-            Rooms = room == null ? new List<ScheduleEventRoom>() : new List<ScheduleEventRoom>
+            Rooms = Rooms(state, e).Select(room => new ScheduleEventRoom
             {
-                new() { TimeEditId = room.ExtId, Code = room.Name, NameSv = room.Name, NameEn = room.Name, BuildingName = room.Building, CampusName = state.Data.RoomBooking.Campuses.FirstOrDefault(c => c.Code == room.Campus)?.Title ?? room.Campus }
-            },
+                TimeEditId = room.ExtId, Code = room.Name, NameSv = room.Name, NameEn = room.Name, BuildingName = room.Building, CampusName = state.Data.RoomBooking.Campuses.FirstOrDefault(c => c.Code == room.Campus)?.Title ?? room.Campus,
+                MapUrl = $"{Http.BaseUrl(request)}maps/{room.Campus}?room={Uri.EscapeDataString(room.ExtId)}"
+            }).ToList(),
             StudentGroups = state.Data.Schedule.StudentGroups.Where(g => e.Data.Groups.Contains(g.ExtId)).Select(g => new ScheduleEventStudentGroup { TimeEditId = g.ExtId, Code = g.GroupCode, NameSv = g.GroupNameSv, NameEn = g.GroupNameEn }).ToList(),
             CourseEvents = courseEvent == null ? new List<ScheduleEventCourseEvent>() : new List<ScheduleEventCourseEvent>
             {
@@ -296,7 +302,7 @@ internal static class ScheduleRoutes
             },
             CourseCodes = courseEvent == null ? new List<string>() : new List<string> { courseEvent.CourseCode },
             Teachers = new List<ScheduleEventTeacher> { new() { EvdevanId = e.Data.Teacher.ToLowerInvariant().Replace(' ', '.'), DisplayName = e.Data.Teacher } },
-            VideoConf = e.Data.VideoConfUrl == null ? null : new ScheduleEventVideoConf { Url = e.Data.VideoConfUrl }
+            VideoConf = e.Data.VideoConfUrl == null ? null : new ScheduleEventVideoConf { Url = e.Data.VideoConfUrl, Password = e.Data.VideoConfPassword }
         };
     }
 

@@ -128,6 +128,7 @@ public sealed partial class Browser(Action<string> notice)
     {
         var text = HiddenBlocks().Replace(html, "");
         text = BlockBreaks().Replace(text, "\n");
+        text = CellEnds().Replace(text, " ");
         text = Tags().Replace(text, "");
         text = WebUtility.HtmlDecode(text);
         var lines = text.Split('\n')
@@ -144,6 +145,9 @@ public sealed partial class Browser(Action<string> notice)
 
     [GeneratedRegex(@"<(br|/p|/div|/h[1-6]|/li|/tr|/table|/section|/article|/header|/footer|hr)\b[^>]*>", RegexOptions.IgnoreCase)]
     private static partial Regex BlockBreaks();
+
+    [GeneratedRegex(@"</t[dh]\s*>", RegexOptions.IgnoreCase)]
+    private static partial Regex CellEnds();
 
     [GeneratedRegex(@"<[^>]+>")]
     private static partial Regex Tags();

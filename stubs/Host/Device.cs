@@ -2,7 +2,8 @@
 // JSON files in the host's data folder (so a restart keeps the sign-in), DeviceInfo (an Android
 // phone), DeviceDisplay (a phone-sized screen), AppInfo, Connectivity (internet), Launcher and
 // Clipboard (shown on the text screen) and FileSystem (folders under the data folder). Installed
-// through Essentials' internal SetDefault/SetCurrent hooks.
+// through Essentials' internal SetDefault/SetCurrent hooks; the named font sizes as the platform's
+// dependency service.
 
 using System.Globalization;
 using System.Reflection;
@@ -27,6 +28,7 @@ public static class HostDevice
         Hook(typeof(Launcher), "SetDefault", new HostLauncher(notice));
         Hook(typeof(Clipboard), "SetDefault", new HostClipboard(notice));
         Hook(typeof(FileSystem), "SetCurrent", new HostFileSystem(dataFolder, app));
+        DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizes());
     }
 
     private static void Hook(Type essentials, string method, object implementation)
@@ -150,6 +152,22 @@ internal sealed class HostDeviceInfo : IDeviceInfo
     public DevicePlatform Platform => DevicePlatform.Android;
     public DeviceIdiom Idiom => DeviceIdiom.Phone;
     public DeviceType DeviceType => DeviceType.Virtual;
+}
+
+/// <summary>The phone's text sizes behind XAML's named font sizes (FontSize="Large"), in device-independent units.</summary>
+internal sealed class HostFontNamedSizes : Microsoft.Maui.Controls.Internals.IFontNamedSizeService
+{
+    public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+    {
+        NamedSize.Micro => 10,
+        NamedSize.Caption => 12,
+        NamedSize.Medium => 17,
+        NamedSize.Body or NamedSize.Subtitle => 16,
+        NamedSize.Large => 22,
+        NamedSize.Title => 24,
+        NamedSize.Header => 96,
+        _ => 14,
+    };
 }
 
 internal sealed class HostDeviceDisplay : IDeviceDisplay

@@ -91,4 +91,10 @@ public static class Finger
     {
         foreach (var list in lists.Where(l => l.RemainingItemsThreshold >= 0)) list.SendRemainingItemsThresholdReached();
     }
+
+    /// <summary>A pull down on the shown refresh views: each starts refreshing (and runs its command), as the platform does.</summary>
+    public static void Pull(IEnumerable<RefreshView> views)
+    {
+        foreach (var view in views.Where(v => v.IsEnabled && !v.IsRefreshing)) view.IsRefreshing = true;
+    }
 }

@@ -66,14 +66,21 @@ public sealed class Phone
         ((IWindow)Window).Activated();
     }
 
+    /// <summary>Whether the app is in the background (sleep and resume each act only once).</summary>
+    public bool Asleep { get; private set; }
+
     public void Sleep()
     {
+        if (Asleep) return;
+        Asleep = true;
         ((IWindow)Window).Deactivated();
         ((IWindow)Window).Stopped();
     }
 
     public void Resume()
     {
+        if (!Asleep) return;
+        Asleep = false;
         ((IWindow)Window).Resumed();
         ((IWindow)Window).Activated();
     }

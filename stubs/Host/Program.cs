@@ -13,7 +13,7 @@
 using Prirobex.Host;
 
 const string Help = """
-    commands: show | tabs | tab NAME | tap N | type N TEXT | pick N VALUE | scroll | back | sleep | resume | quit
+    commands: show | tabs | tab NAME | tap N | type N TEXT | pick N VALUE | scroll | pull | back | sleep | resume | quit
     """;
 
 var dataFolder = Environment.GetEnvironmentVariable("PRIROBEX_HOST_DATA")
@@ -128,6 +128,9 @@ void Run(string verb, string[] parts)
             break;
         case "scroll":
             Finger.Scroll(phone.ShownPage is { } shownPage ? Screen.Visible(shownPage).OfType<ItemsView>() : []);
+            break;
+        case "pull":
+            Finger.Pull(phone.ShownPage is { } pulledPage ? Screen.Visible(pulledPage).OfType<RefreshView>() : []);
             break;
         case "back":
             phone.Back();

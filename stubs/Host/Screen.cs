@@ -1,6 +1,6 @@
 // Stand-in for the phone's screen: draws the page the user sees as text (titles, labels, buttons,
 // entries, switches, check boxes, radio buttons, pickers, date/time pickers, collection and
-// bindable-layout items drawn through their templates, web views), then the alert and the
+// bindable-layout items drawn through their templates, web views, maps with their pins), then the alert and the
 // notices (toasts, launcher, clipboard). Only visible elements are drawn; each one a finger can
 // tap, type into or pick from gets a number (see Finger).
 
@@ -166,7 +166,7 @@ public sealed class Screen(Phone phone)
             var number = Number("tap", element, tap);
             var index = Targets.Count - 1;
             var lines = Capture(() => Draw(element));
-            if (lines.Count == 0) lines.Add($"({element.GetType().Name})");
+            if (lines.Count == 0) lines.Add($"({element.GetType().Name}{IconOf(element)})");
             if (number.Length > 0) Targets[index] = Targets[index] with { What = "tap " + lines[0].Trim() };
             _lines.Add(number + lines[0]);
             foreach (var line in lines.Skip(1)) _lines.Add(new string(' ', number.Length) + line);
@@ -230,6 +230,9 @@ public sealed class Screen(Phone phone)
             case ProgressBar progress:
                 _lines.Add($"(progress {progress.Progress:P0})");
                 break;
+            case Microsoft.Maui.Controls.Maps.Map map:
+                DrawMap(map);
+                break;
             case ItemsView items:
                 DrawItems(items);
                 break;
@@ -264,6 +267,24 @@ public sealed class Screen(Phone phone)
     {
         foreach (var child in ((IVisualTreeElement)element).GetVisualChildren().OfType<Element>()) Walk(child);
     }
+
+    /// <summary>A map as the platform's map view shows it: where it is, the user, its pins.</summary>
+    private void DrawMap(Microsoft.Maui.Controls.Maps.Map map)
+    {
+        var region = map.VisibleRegion;
+        var user = (map.IsShowingUser ? ", you are shown" : "")
+                   + (map is Prirobex.Presentation.Components.Maps.IMapBase { IsFollowingUser: true } ? ", following you" : "");
+        _lines.Add($"map {(region == null ? "" : "around " + region)}{user}");
+        foreach (var pin in map.Pins)
+        {
+            _lines.Add(FormattableString.Invariant($"  pin {pin.GetType().Name} \"{pin.Label}\" at {pin.Location?.Latitude:0.0000}, {pin.Location?.Longitude:0.0000}"));
+        }
+    }
+
+    /// <summary>The icon a text-less tappable view shows, as its image file.</summary>
+    private static string IconOf(Element element) =>
+        ((IVisualTreeElement)element).GetVisualTreeDescendants().OfType<Image>().Where(i => i.IsVisible).Select(i => i.Source)
+            .OfType<FileImageSource>().FirstOrDefault() is { } icon ? " " + icon.File : "";
 
     // ---- items drawn through their templates ----
 

@@ -4,7 +4,7 @@ namespace Prirobex.Mock;
 
 /// <summary>
 /// A clock whose date and time can be moved for testing. With nothing set it runs as the system
-/// clock; a mocked date keeps the real time of day, a mocked time wins over both.
+/// clock; a mocked date takes the mocked time of day, or else the real one.
 /// </summary>
 public class MockClock : IClock
 {
@@ -14,7 +14,7 @@ public class MockClock : IClock
 
     public DateTime? MockNow { get; set; }
 
-    public DateTime Now => MockNow ?? MockToday?.ToDateTime(TimeOnly.FromDateTime(DateTime.Now)) ?? DateTime.Now;
+    public DateTime Now => MockToday?.ToDateTime(TimeOnly.FromDateTime(MockNow ?? DateTime.Now)) ?? MockNow ?? DateTime.Now;
 
     public DateTime UtcNow => MockNow == null && MockToday == null ? DateTime.UtcNow : Now.ToUniversalTime();
 

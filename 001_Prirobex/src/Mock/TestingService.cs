@@ -1,3 +1,4 @@
+using Prirobex.Backend.Mock;
 using Prirobex.Commons;
 using System;
 using System.Collections.Generic;
@@ -7,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace Prirobex.Mock
 {
-    public class TestingService : ITestingService, INotifyPropertyChanged
+    public class TestingService : ITestingService, IBackendTestingService, INotifyPropertyChanged
     {
         public static TestingService? Current { get; set; }
 

@@ -54,12 +54,13 @@ public class TalExamMapper
         var otherExamSuggestions = MapWithoutGrouping(response.Metadata?.CustomResult?.OtherExamSuggestions ?? new List<TALExamDTO>())!;
         var registeredExam = (TALExamDTO?)null;
 
-        // Booked results match on IsPnrBooked and pre-booked results on IsPnrPreBooked, each for
-        // the requested event id. Any other result code leaves BookedExam null.
+        // Booked results match on IsPnrBooked and pre-booked results (of any pre-booking kind) on
+        // IsPnrPreBooked, each for the requested event id. Any other result code leaves BookedExam null.
         if (backendResultCode == TALBookingResultCode.DoneBookedStudent || backendResultCode == TALBookingResultCode.ErrorAlreadyBooked)
             registeredExam = response.Results?.FirstOrDefault(x => x.IsPnrBooked == true && x.EVENTID == registeredEventId);
 
-        if (backendResultCode == TALBookingResultCode.DonePreBookedStudent || backendResultCode == TALBookingResultCode.ErrorAlreadyPrebooked)
+        if (backendResultCode == TALBookingResultCode.DonePreBookedStudent || backendResultCode == TALBookingResultCode.ErrorAlreadyPrebooked ||
+            backendResultCode == TALBookingResultCode.DonePreBookedNotRegisteredStudent || backendResultCode == TALBookingResultCode.DonePreBookedMissingPrerequisitesStudent)
             registeredExam = response.Results?.FirstOrDefault(x => x.IsPnrPreBooked == true && x.EVENTID == registeredEventId);
 
         var result = new ExaminationRegisterResult

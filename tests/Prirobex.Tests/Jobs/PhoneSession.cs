@@ -18,7 +18,8 @@ public sealed class PhoneSession : IDisposable
     private readonly WebApplication _backend;
     private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "prirobex-tests-phone-" + Guid.NewGuid().ToString("N"));
 
-    public PhoneSession(bool signIn = true)
+    /// <param name="sleepAtStart">The app goes to the background right after it starts, before its start-up work is done.</param>
+    public PhoneSession(bool signIn = true, bool sleepAtStart = false)
     {
         _backend = StubBackendServer.StartAsync("http://127.0.0.1:0").GetAwaiter().GetResult();
         BackendUrl = _backend.Urls.First().TrimEnd('/');
@@ -33,6 +34,11 @@ public sealed class PhoneSession : IDisposable
         Toasts.Install(Phone.Notice);
 
         Loop.Enqueue(() => Phone.Start(CreateApp));
+        if (sleepAtStart)
+        {
+            Loop.Enqueue(Phone.Sleep);
+        }
+
         Settle();
         if (signIn)
         {
@@ -59,6 +65,15 @@ public sealed class PhoneSession : IDisposable
 
     public string Back() => Do(Phone.Back);
 
+    /// <summary>Closes the app and starts it again on the same phone: what it saved on the device stays.</summary>
+    public string Restart()
+    {
+        Do(Phone.Sleep);
+        CommunityToolkit.Mvvm.Messaging.WeakReferenceMessenger.Default.Reset();
+        HostDevice.Install(_dataFolder, typeof(MauiProgram).Assembly, Phone.Notice);
+        return Do(() => Phone.Start(CreateApp));
+    }
+
     /// <summary>Runs an action on the main loop as the host runs a command, lets the app settle and draws the screen.</summary>
     public string Do(Action action)
     {
@@ -81,7 +96,7 @@ public sealed class PhoneSession : IDisposable
     private MauiApp CreateApp()
     {
         var app = MauiProgram.CreateMauiApp();
-        app.Services.GetRequiredService<IOptions<BackendApiConfig>>().Value.BaseUrl = BackendUrl + "/";
+        app.Services.GetRequiredService<IOptions<BackendApiConfig>>().Value.BaseUrl = BackendUrl;
         app.Services.GetRequiredService<IOptions<MobileAuthConfig>>().Value.BaseUrl = BackendUrl + "/mobileauth/";
         app.Services.GetRequiredService<IOptions<AdfsConfig>>().Value.Hostname = BackendUrl;
         Services = app.Services;
@@ -91,6 +106,9 @@ public sealed class PhoneSession : IDisposable
     public void Dispose()
     {
         Phone.Sleep();
+        // The app's messages (e.g. UserDidLoginMessage) go through a process-wide messenger: this app
+        // must not hear the next session's.
+        CommunityToolkit.Mvvm.Messaging.WeakReferenceMessenger.Default.Reset();
         SynchronizationContext.SetSynchronizationContext(null);
         Task.Run(() => _backend.StopAsync()).GetAwaiter().GetResult();
         try

@@ -14,7 +14,9 @@ public partial class EvdevanBottomSheetButtonFooter : ContentView
 	{
 		Padding = SafeAreaUtil.CalcSafeAreaPadding(16);
 		InitializeComponent();
-		BindingContext = viewModel;
+		// The footer itself keeps the sheet's view model, whose ShowFooter the sheet binds its
+		// visibility to; only its content shows the button's view model.
+		Content.BindingContext = viewModel;
 	}
 
 	public EvdevanBottomSheetButtonFooter(LocalizedString text, ICommand command)

@@ -21,15 +21,17 @@ namespace Prirobex.Presentation.ViewModels
         [ObservableProperty]
         private bool _showResultsHeader;
 
-        public OffsetPagedCollectionLoader<ExaminationCardViewModel> Examinations { get; }
+        public PagedCollectionLoader<ExaminationCardViewModel> Examinations { get; }
 
         public ExaminationsSearchPagePageViewModel(TalExamService talExamService, ExaminationViewModelsMapper examinationViewModelsMapper)
         {
             _talExamService = talExamService;
             _examinationViewModelsMapper = examinationViewModelsMapper;
 
-            // Pages hold 20 results. The loader receives the offset and limit for each page.
-            Examinations = new(20, Loader);
+            // Pages hold 20 results. The service pages exam sittings, while a card groups the related
+            // sittings of one exam, so the next page starts after the sittings the cards so far hold.
+            Examinations = new(20, (clear, loaded, limit, cancellationToken) =>
+                Loader(clear ? 0 : loaded.Sum(card => card.EventIds.Count()), limit, cancellationToken));
         }
 
         [RelayCommand]

@@ -44,7 +44,9 @@ public class CampusBusMapPage : MapPageImpl
         // otherwise start a parallel loop doubling the requests.
         if (_timerLaunched)
         {
-            // Timer already launched, don't launch a new one
+            // Timer already launched, don't launch a new one; it keeps polling even when the page
+            // went away and came back within one poll.
+            _stopPolling = false;
             return;
         }
 
