@@ -85,6 +85,9 @@ public sealed class PhoneSession : IDisposable
 
     public void Settle() => Loop.Settle(200, 20000);
 
+    /// <summary>Runs a call of the app's services off the phone's main loop (which this thread runs) and waits for it.</summary>
+    public static T Off<T>(Func<Task<T>> call) => Task.Run(call).GetAwaiter().GetResult();
+
     /// <summary>The first element on the current screen whose description (e.g. button "Common_Save") holds the text.</summary>
     private Target Find(string what)
     {

@@ -99,7 +99,7 @@ public class RoomBookingJobTests
 
         Assert.Contains("## Navigation_RoomBooking_MyBookings", screen);
         Assert.Contains($"] {room.Name}\n", screen);
-        Assert.Contains(Run(() => Rooms(phone).GetMyStudentRoomBookingsAsync()), b => b.RoomExtId == room.ExtId);
+        Assert.Contains(PhoneSession.Off(() => Rooms(phone).GetMyStudentRoomBookingsAsync()), b => b.RoomExtId == room.ExtId);
     }
 
     [Fact]
@@ -135,7 +135,7 @@ public class RoomBookingJobTests
         var screen = TapUntil(phone, "RoomBooking_BookBottomSheet_BookButton", s => s.Contains($"] {room.Name}\n"));
 
         Assert.Contains($"] {room.Name}\n", screen);
-        Assert.Contains(Run(() => Rooms(phone).GetMyStudentRoomBookingsAsync()), b => b.RoomExtId == room.ExtId && b.StartDateTime == slot.Start);
+        Assert.Contains(PhoneSession.Off(() => Rooms(phone).GetMyStudentRoomBookingsAsync()), b => b.RoomExtId == room.ExtId && b.StartDateTime == slot.Start);
     }
 
     [Fact]
@@ -171,7 +171,7 @@ public class RoomBookingJobTests
         phone.Tab("Navigation_RoomBooking_MyBookings");
         phone.Tap("RoomBooking_UnBook");
         // Unbooked elsewhere meanwhile.
-        Run(() => Rooms(phone).UnBookRoomAsync("VA-K4", booking));
+        PhoneSession.Off(() => Rooms(phone).UnBookRoomAsync("VA-K4", booking));
 
         Assert.Contains("Avbokningen gick inte: ErrorBookingNotFound", TapUntil(phone, "RoomBooking_UnBookBottomSheet_UnBookButton", s => s.Contains("Avbokningen")));
         var screen = phone.Back();
@@ -182,12 +182,11 @@ public class RoomBookingJobTests
     private static RoomBookingService Rooms(PhoneSession phone) => phone.Services.GetRequiredService<RoomBookingService>();
 
     /// <summary>Runs an app service call off the phone's main loop.</summary>
-    private static T Run<T>(Func<Task<T>> call) => Task.Run(call).GetAwaiter().GetResult();
 
     /// <summary>Books behind the app's back (as from another device); returns the booking's id.</summary>
     private static int? Book(PhoneSession phone, string roomExtId, DateTime start, DateTime end)
     {
-        var result = Run(() => Rooms(phone).BookRoomAsync(roomExtId, DateTimeMapper.MapWithoutTimeZone(start), DateTimeMapper.MapWithoutTimeZone(end)));
+        var result = PhoneSession.Off(() => Rooms(phone).BookRoomAsync(roomExtId, DateTimeMapper.MapWithoutTimeZone(start), DateTimeMapper.MapWithoutTimeZone(end)));
         return result!.Bookings!.Single(b => b.RoomExtId == roomExtId && b.StartDateTime == start).BookingId;
     }
 
@@ -195,7 +194,7 @@ public class RoomBookingJobTests
     private static string BookInSheet(PhoneSession phone, string roomExtId, DateTime start, DateTime end)
     {
         var services = phone.Services;
-        var room = Run(() => Rooms(phone).GetRoomDetailsAsync(roomExtId))!.StudentRoom;
+        var room = PhoneSession.Off(() => Rooms(phone).GetRoomDetailsAsync(roomExtId))!.StudentRoom;
         var sheets = services.GetRequiredService<BottomSheetService>();
         var sheet = new BookRoomContentViewModel(sheets.BottomSheetSizeConstants, services.GetRequiredService<RoomBookingConfig>(),
             services.GetRequiredService<RoomBookingDateTimeMapper>(), services.GetRequiredService<DateTimeLocalizationService>(), Rooms(phone),

@@ -53,7 +53,7 @@ public class SignInJobTests
 
         Assert.Contains("Ooops", error);
         Assert.Contains("Auth_LoginPage_ErrorFinalizingLogin", error);
-        Assert.False(Off(() => phone.Services.GetRequiredService<UserSessionService>().IsLoggedInAsync()));
+        Assert.False(PhoneSession.Off(() => phone.Services.GetRequiredService<UserSessionService>().IsLoggedInAsync()));
     }
 
     [Fact]
@@ -108,7 +108,7 @@ public class SignInJobTests
         phone.Pick("date picker", day.ToString("yyyy-MM-dd"));
 
         Assert.Equal(day.AddHours(10).AddMinutes(30), phone.Services.GetRequiredService<Prirobex.Commons.IClock>().Now);
-        var room = Off(() => phone.Services.GetRequiredService<RoomBookingService>().GetRoomDetailsAsync("VA-K1"));
+        var room = PhoneSession.Off(() => phone.Services.GetRequiredService<RoomBookingService>().GetRoomDetailsAsync("VA-K1"));
         Assert.Equal(DateOnly.FromDateTime(day), room!.AvailabilityPerDay.Min(d => d.Date));
     }
 
@@ -116,7 +116,7 @@ public class SignInJobTests
     public void SigningOutRevokesTheTokenWipesTheDataAndShowsTheLoginPage()
     {
         using var phone = new PhoneSession();
-        var logonToken = Off(() => phone.Services.GetRequiredService<IBackendApiTokenProvider>().GetTokenAsync());
+        var logonToken = PhoneSession.Off(() => phone.Services.GetRequiredService<IBackendApiTokenProvider>().GetTokenAsync());
         phone.Tab("Navigation_Settings");
 
         var shown = phone.Tap("Settings_User_Logout");
@@ -125,16 +125,16 @@ public class SignInJobTests
         Assert.False(phone.Services.GetRequiredService<UserPreferencesRepository>().HasWhoAmI());
         using var client = new HttpClient();
         client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", logonToken);
-        Assert.Equal(HttpStatusCode.Unauthorized, Off(() => client.GetAsync(phone.BackendUrl + "/api/public/whoami")).StatusCode);
+        Assert.Equal(HttpStatusCode.Unauthorized, PhoneSession.Off(() => client.GetAsync(phone.BackendUrl + "/api/public/whoami")).StatusCode);
     }
 
     [Fact]
     public void ARevokedUserTokenSignsTheUserOutOnTheNextCall()
     {
         using var phone = new PhoneSession();
-        var userToken = Off(() => phone.Services.GetRequiredService<IMobileAuthTokenProvider>().GetUserTokenAsync());
+        var userToken = PhoneSession.Off(() => phone.Services.GetRequiredService<IMobileAuthTokenProvider>().GetUserTokenAsync());
         using var client = new HttpClient();
-        Off(() => client.PostAsync(phone.BackendUrl + "/mobileauth/revoke",
+        PhoneSession.Off(() => client.PostAsync(phone.BackendUrl + "/mobileauth/revoke",
             new StringContent($"{{\"userToken\":\"{userToken}\"}}", Encoding.UTF8, "application/json")));
 
         Assert.Contains("Auth_LogoutBottomSheet_Continue", phone.Tab("Navigation_RoomBooking"));
@@ -176,11 +176,10 @@ public class SignInJobTests
     private static void BookTomorrow(PhoneSession phone)
     {
         var tomorrow = DateTime.Today.AddDays(1);
-        var booked = Off(() => phone.Services.GetRequiredService<RoomBookingService>().BookRoomAsync("VA-B3",
+        var booked = PhoneSession.Off(() => phone.Services.GetRequiredService<RoomBookingService>().BookRoomAsync("VA-B3",
             DateTimeMapper.MapWithoutTimeZone(tomorrow.AddHours(10).AddMinutes(15)), DateTimeMapper.MapWithoutTimeZone(tomorrow.AddHours(11))));
         Assert.Equal(Prirobex.Business.Models.BookRoomResultCode.Success, booked!.BookRoomResultCode);
     }
 
     /// <summary>A call made off the phone's main thread (this test's thread runs the phone's main loop).</summary>
-    private static T Off<T>(Func<Task<T>> call) => Task.Run(call).GetAwaiter().GetResult();
 }
