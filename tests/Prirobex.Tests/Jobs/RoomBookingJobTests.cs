@@ -143,6 +143,12 @@ public class RoomBookingJobTests
     {
         using var phone = new PhoneSession();
         phone.Tab("Navigation_RoomBooking");
+        // A booking that has begun can't be unbooked: this one is tomorrow's.
+        phone.Tap("RoomBooking_DayPicker_EmptyFilterLabel");
+        phone.Tap($"tap {Tomorrow.Day}");
+        phone.Pick("picker", "10:15");
+        phone.Tap("11:00");
+        phone.Tap("RoomBooking_DayPicker_ApplyFilterButton");
         var rooms = phone.Services.GetRequiredService<RoomBookingAvailableRoomsPageViewModel>().AvailableRooms;
         var room = rooms.Items[0];
         phone.Tap("button \"RoomBooking_Book\"");
