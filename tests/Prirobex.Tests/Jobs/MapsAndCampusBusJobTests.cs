@@ -57,7 +57,7 @@ public class MapsAndCampusBusJobTests
         var gateway = phone.Services.GetRequiredService<ICampusBusGateway>();
         WaitUntil(phone, () =>
         {
-            var live = Task.Run(() => gateway.GetBusesAsync()).GetAwaiter().GetResult().Results[0].LiveBuses.Select(b => b.Id);
+            var live = PhoneSession.Off(() => gateway.GetBusesAsync()).Results[0].LiveBuses.Select(b => b.Id);
             return LivePins(ShownMap(phone)).Select(p => p.CustomId).Order().SequenceEqual(live.Order());
         });
 

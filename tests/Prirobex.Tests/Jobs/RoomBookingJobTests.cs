@@ -69,11 +69,7 @@ public class RoomBookingJobTests
         var page = phone.Services.GetRequiredService<RoomBookingAvailableRoomsPageViewModel>();
         phone.Tab("Navigation_RoomBooking");
 
-        phone.Tap("RoomBooking_DayPicker_EmptyFilterLabel");
-        phone.Tap($"tap {Tomorrow.Day}");
-        phone.Pick("picker", "10:15");
-        phone.Tap("11:00");
-        var screen = phone.Tap("RoomBooking_DayPicker_ApplyFilterButton");
+        var screen = FilterTomorrowTenFifteen(phone);
 
         Assert.Contains("button \"Common_Tomorrow 10:15-11:00\"", screen);
         Assert.NotEmpty(page.AvailableRooms.Items);
@@ -144,11 +140,7 @@ public class RoomBookingJobTests
         using var phone = new PhoneSession();
         phone.Tab("Navigation_RoomBooking");
         // A booking that has begun can't be unbooked: this one is tomorrow's.
-        phone.Tap("RoomBooking_DayPicker_EmptyFilterLabel");
-        phone.Tap($"tap {Tomorrow.Day}");
-        phone.Pick("picker", "10:15");
-        phone.Tap("11:00");
-        phone.Tap("RoomBooking_DayPicker_ApplyFilterButton");
+        FilterTomorrowTenFifteen(phone);
         var rooms = phone.Services.GetRequiredService<RoomBookingAvailableRoomsPageViewModel>().AvailableRooms;
         var room = rooms.Items[0];
         phone.Tap("button \"RoomBooking_Book\"");
@@ -185,9 +177,17 @@ public class RoomBookingJobTests
         Assert.DoesNotContain("Key 4", screen);
     }
 
-    private static RoomBookingService Rooms(PhoneSession phone) => phone.Services.GetRequiredService<RoomBookingService>();
+    /// <summary>Sets the available rooms' day/time filter to tomorrow 10:15-11:00.</summary>
+    private static string FilterTomorrowTenFifteen(PhoneSession phone)
+    {
+        phone.Tap("RoomBooking_DayPicker_EmptyFilterLabel");
+        phone.Tap($"tap {Tomorrow.Day}");
+        phone.Pick("picker", "10:15");
+        phone.Tap("11:00");
+        return phone.Tap("RoomBooking_DayPicker_ApplyFilterButton");
+    }
 
-    /// <summary>Runs an app service call off the phone's main loop.</summary>
+    private static RoomBookingService Rooms(PhoneSession phone) => phone.Services.GetRequiredService<RoomBookingService>();
 
     /// <summary>Books behind the app's back (as from another device); returns the booking's id.</summary>
     private static int? Book(PhoneSession phone, string roomExtId, DateTime start, DateTime end)
