@@ -109,7 +109,8 @@ internal static class CampusBusRoutes
             });
         });
 
-        // Stands in for the campus map site the maps tab shows: the campus's buildings and rooms.
+        // Stands in for the campus map site the maps tab shows: the campus's buildings and rooms, and the
+        // user's own position, which its script asks the web view for.
         app.MapGet("/maps/{campus}", (string campus) =>
         {
             var config = state.Data.RoomBooking;
@@ -117,7 +118,7 @@ internal static class CampusBusRoutes
             var title = config.Campuses.FirstOrDefault(c => c.Code == campus)?.Title;
             return title == null
                 ? Results.NotFound()
-                : Results.Content($"<html><head><meta charset=\"utf-8\"><title>{WebUtility.HtmlEncode(title)}</title></head><body><h1>{WebUtility.HtmlEncode(title)}</h1><ul>{string.Concat(buildings)}</ul></body></html>", "text/html; charset=utf-8");
+                : Results.Content($"<html><head><meta charset=\"utf-8\"><title>{WebUtility.HtmlEncode(title)}</title></head><body><h1>{WebUtility.HtmlEncode(title)}</h1><ul>{string.Concat(buildings)}</ul><p id=\"you\"></p><script>navigator.geolocation.watchPosition(function (p) {{ document.getElementById(\"you\").textContent = p.coords.latitude + \", \" + p.coords.longitude; }});</script></body></html>", "text/html; charset=utf-8");
         });
 
         app.MapGet("/api/public/whoami", (HttpContext context) =>

@@ -1,11 +1,13 @@
 // Stand-in for the phone's web view engine: a WebView's UrlWebViewSource is fetched with HttpClient
 // (redirects followed by hand), and every address it loads or is redirected to first raises the
 // WebView's Navigating, so the app can cancel it (as the sign-in does at its redirect address).
-// An HtmlWebViewSource is shown as the text of its HTML.
+// An HtmlWebViewSource is shown as the text of its HTML. A page whose script asks for the device
+// location has the request handed to the app's MapsWebView, as the phone's web view does.
 
 using System.Net;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
+using Prirobex.Presentation.Components;
 
 namespace Prirobex.Host;
 
@@ -26,6 +28,7 @@ public sealed partial class Browser(Action<string> notice)
         public string Status { get; set; } = "loading";
         public string? Title { get; set; }
         public string Text { get; set; } = "";
+        public string? Location { get; set; }
     }
 
     /// <summary>Loads the web view's source when it is new to the screen or has changed.</summary>
@@ -61,6 +64,7 @@ public sealed partial class Browser(Action<string> notice)
         }
 
         yield return $"web view {state.Url ?? "(html)"} [{state.Status}]" + (state.Title != null ? $" \"{state.Title}\"" : "");
+        if (state.Location != null) yield return $"  [the page asked for the device location: {state.Location}]";
         if (state.Text.Length == 0) yield break;
         foreach (var line in state.Text.Split('\n').Take(40)) yield return "  | " + line;
     }
@@ -94,10 +98,12 @@ public sealed partial class Browser(Action<string> notice)
                     continue;
                 }
 
-                SetPage(state, await response.Content.ReadAsStringAsync());
+                var html = await response.Content.ReadAsStringAsync();
+                SetPage(state, html);
                 state.Status = $"{(int)response.StatusCode} {response.ReasonPhrase}";
                 ((IWebViewController)webView).SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, source, url,
                     response.IsSuccessStatusCode ? WebNavigationResult.Success : WebNavigationResult.Failure));
+                AskForLocation(webView, state, html);
                 return;
             }
 
@@ -107,6 +113,17 @@ public sealed partial class Browser(Action<string> notice)
         {
             Failed(webView, state, source, url, e.Message);
         }
+    }
+
+    /// <summary>
+    /// The page's script asks for the device location: the web view gives it only where the app
+    /// allows it. A MapsWebView gets the request, as the platform's geolocation prompt hands it on.
+    /// </summary>
+    private static void AskForLocation(WebView webView, PageState state, string html)
+    {
+        if (!GeolocationCall().IsMatch(html)) return;
+        state.Location = "not given";
+        if (webView is MapsWebView maps) maps.OnGeolocationPermissionRequested(() => state.Location = "given");
     }
 
     private void Failed(WebView webView, PageState state, WebViewSource source, string url, string reason)
@@ -136,6 +153,9 @@ public sealed partial class Browser(Action<string> notice)
             .Where(line => line.Length > 0);
         return string.Join("\n", lines);
     }
+
+    [GeneratedRegex(@"<script\b(?:(?!</script>).)*?navigator\.geolocation\.(?:getCurrentPosition|watchPosition)\(", RegexOptions.IgnoreCase | RegexOptions.Singleline)]
+    private static partial Regex GeolocationCall();
 
     [GeneratedRegex(@"<title[^>]*>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline)]
     private static partial Regex TitleTag();

@@ -31,16 +31,12 @@ public class MapsAndCampusBusJobTests
         var map = phone.Tap("Common_Save");
 
         Assert.Contains($"web view {phone.BackendUrl}/maps/NO [200 OK] \"Norrköping\"", map);
+        // The campus page's script asks for the device location: granted on this phone, so the web view gives it.
+        Assert.Contains("[the page asked for the device location: given]", map);
         phone.Restart();
         var reopened = phone.Tab("Navigation_Map");
         Assert.Contains($"web view {phone.BackendUrl}/maps/NO [200 OK]", reopened);
         Assert.DoesNotContain("EvdevanMaps_SelectCampus_Title", reopened);
-
-        // The maps web app asks for the device location: granted on this phone, so the web view may use it.
-        var webView = Screen.Visible(phone.Phone.ShownPage!).OfType<MapsWebView>().Single();
-        var allowed = false;
-        phone.Do(() => webView.OnGeolocationPermissionRequested(() => allowed = true));
-        Assert.True(allowed);
     }
 
     [Fact]
