@@ -1,10 +1,11 @@
 // Stand-in for the phone's main (UI) thread: one thread with a work queue and a
 // SynchronizationContext, behind MAUI's IDispatcher/IDispatcherProvider. View-model work,
-// awaited continuations and UI updates all run here, one at a time, as on the phone.
+// awaited continuations, UI updates and animation frames all run here, one at a time, as on the phone.
 
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Diagnostics.Tracing;
+using Microsoft.Maui.Animations;
 
 namespace Prirobex.Host;
 
@@ -17,7 +18,7 @@ public sealed class MainLoop : SynchronizationContext
     private readonly ConcurrentQueue<Action> _queue = new();
     private readonly AutoResetEvent _signal = new(false);
     private readonly Thread _thread = Thread.CurrentThread;
-    private readonly HttpWatch _http = new();
+    private static readonly WorkWatch Work = new();
     private int _pendingDelayed;
     private bool _changed = true;
 
@@ -130,10 +131,10 @@ public sealed class MainLoop : SynchronizationContext
     /// <summary>
     /// Lets pending async work settle: runs the queue until it has been empty for
     /// <paramref name="quietMs"/> with no web request and no delayed dispatch outstanding, and no
-    /// timer (a Task.Delay) started since the last settle still pending, for at most
-    /// <paramref name="timerGraceMs"/> of quiet; or until <paramref name="maxMs"/> have passed.
+    /// Task.Delay started since the last settle still pending, for at most
+    /// <paramref name="delayGraceMs"/> of quiet; or until <paramref name="maxMs"/> have passed.
     /// </summary>
-    public void Settle(int quietMs, int maxMs, int timerGraceMs = 3000)
+    public void Settle(int quietMs, int maxMs, int delayGraceMs = 3000)
     {
         var total = Stopwatch.StartNew();
         var quiet = Stopwatch.StartNew();
@@ -147,12 +148,12 @@ public sealed class MainLoop : SynchronizationContext
 
             IdleIfChanged();
             if (!_queue.IsEmpty) continue;
-            if (_http.InFlight > 0 || Volatile.Read(ref _pendingDelayed) > 0)
+            if (Work.HttpInFlight > 0 || Volatile.Read(ref _pendingDelayed) > 0)
             {
                 quiet.Restart();
             }
             else if (quiet.ElapsedMilliseconds >= quietMs
-                     && (Timer.ActiveCount <= _timerBaseline || quiet.ElapsedMilliseconds >= timerGraceMs))
+                     && (!Work.AnyNewDelay || quiet.ElapsedMilliseconds >= delayGraceMs))
             {
                 break;
             }
@@ -160,27 +161,54 @@ public sealed class MainLoop : SynchronizationContext
             _signal.WaitOne(20);
         }
 
-        // Timers still running now are long-lived (pools, repeating timers): later settles don't wait for them.
-        _timerBaseline = Timer.ActiveCount;
+        // Delays still pending now are long-lived (polling loops): later settles don't wait for them.
+        Work.MarkDelaysOld();
     }
 
-    private long _timerBaseline;
-
-    /// <summary>Counts the web requests in flight (any HttpClient in the process).</summary>
-    private sealed class HttpWatch : EventListener
+    /// <summary>
+    /// Watches the work in flight: web requests (any HttpClient in the process) and the Task.Delay
+    /// timers started on the main loop, whose continuations come back to it when they end.
+    /// </summary>
+    private sealed class WorkWatch : EventListener
     {
-        private int _inFlight;
-        public int InFlight => Volatile.Read(ref _inFlight);
+        private int _httpInFlight;
+
+        /// <summary>The pending delays by task id: true for those started since the last settle.</summary>
+        private readonly ConcurrentDictionary<int, bool> _delays = new();
+
+        public int HttpInFlight => Volatile.Read(ref _httpInFlight);
+
+        public bool AnyNewDelay => _delays.Any(delay => delay.Value);
+
+        public void MarkDelaysOld()
+        {
+            foreach (var id in _delays.Keys) _delays.TryUpdate(id, false, true);
+        }
 
         protected override void OnEventSourceCreated(EventSource source)
         {
             if (source.Name == "System.Net.Http") EnableEvents(source, EventLevel.Informational);
+            // Keyword 8 (AsyncCausalityOperation): Task.Delay's begin and end, among the async operations.
+            if (source.Name == "System.Threading.Tasks.TplEventSource") EnableEvents(source, EventLevel.Informational, (EventKeywords)8);
         }
 
         protected override void OnEventWritten(EventWrittenEventArgs e)
         {
-            if (e.EventName == "RequestStart") Interlocked.Increment(ref _inFlight);
-            else if (e.EventName == "RequestStop") Interlocked.Decrement(ref _inFlight);
+            switch (e.EventName)
+            {
+                case "RequestStart":
+                    Interlocked.Increment(ref _httpInFlight);
+                    break;
+                case "RequestStop":
+                    Interlocked.Decrement(ref _httpInFlight);
+                    break;
+                case "TraceOperationBegin" when e.Payload![1] is "Task.Delay" && SynchronizationContext.Current is MainLoop:
+                    _delays[(int)e.Payload[0]!] = true;
+                    break;
+                case "TraceOperationEnd":
+                    _delays.TryRemove((int)e.Payload![0]!, out _);
+                    break;
+            }
         }
     }
 }
@@ -236,6 +264,32 @@ public sealed class HostDispatcherTimer(MainLoop loop) : IDispatcherTimer
     public void Stop()
     {
         _timer?.Dispose();
+        _timer = null;
+    }
+}
+
+/// <summary>
+/// The animation ticker: each frame runs on the main loop, as the phone's choreographer runs it on
+/// the main thread, so a running animation keeps the loop from settling.
+/// </summary>
+public sealed class HostTicker : Ticker
+{
+    private IDispatcherTimer? _timer;
+
+    public override bool IsRunning => _timer != null;
+
+    public override void Start()
+    {
+        if (_timer != null) return;
+        _timer = Dispatcher.GetForCurrentThread()!.CreateTimer();
+        _timer.Interval = TimeSpan.FromMilliseconds(1000.0 / MaxFps);
+        _timer.Tick += (_, _) => Fire?.Invoke();
+        _timer.Start();
+    }
+
+    public override void Stop()
+    {
+        _timer?.Stop();
         _timer = null;
     }
 }

@@ -5,6 +5,7 @@
 
 using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.Animations;
 using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Handlers;
 
@@ -269,13 +270,15 @@ public sealed record PendingAlert(Page Page, string? Title, string? Message, str
 
 /// <summary>
 /// The window's services: the app's own (a scope of MauiApp.Services, as the platform makes per
-/// window) plus the alert presenter that MAUI looks up as a keyed service.
+/// window) plus the alert presenter that MAUI looks up as a keyed service and the animations,
+/// whose frames the main loop runs.
 /// </summary>
 internal sealed class HostServices(IServiceProvider services, Phone phone) : IServiceProvider, IKeyedServiceProvider
 {
     private static readonly string AlertKey = Phone.AlertKey("DisplayAlertServiceKey");
+    private readonly IAnimationManager _animations = new AnimationManager(new HostTicker());
 
-    public object? GetService(Type serviceType) => services.GetService(serviceType);
+    public object? GetService(Type serviceType) => serviceType == typeof(IAnimationManager) ? _animations : services.GetService(serviceType);
 
     public object? GetKeyedService(Type serviceType, object? serviceKey)
     {

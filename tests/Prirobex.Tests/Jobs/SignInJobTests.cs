@@ -180,6 +180,4 @@ public class SignInJobTests
             DateTimeMapper.MapWithoutTimeZone(tomorrow.AddHours(10).AddMinutes(15)), DateTimeMapper.MapWithoutTimeZone(tomorrow.AddHours(11))));
         Assert.Equal(Prirobex.Business.Models.BookRoomResultCode.Success, booked!.BookRoomResultCode);
     }
-
-    /// <summary>A call made off the phone's main thread (this test's thread runs the phone's main loop).</summary>
 }
