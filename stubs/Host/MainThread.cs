@@ -130,11 +130,11 @@ public sealed class MainLoop : SynchronizationContext
 
     /// <summary>
     /// Lets pending async work settle: runs the queue until it has been empty for
-    /// <paramref name="quietMs"/> with no web request and no delayed dispatch outstanding, and no
-    /// Task.Delay started since the last settle still pending, for at most
-    /// <paramref name="delayGraceMs"/> of quiet; or until <paramref name="maxMs"/> have passed.
+    /// <paramref name="quietMs"/> with no web request, no delayed dispatch and no Task.Delay started
+    /// since the last settle outstanding (a delay's end counts as work: its continuation may still
+    /// be on its way to the loop); or until <paramref name="maxMs"/> have passed.
     /// </summary>
-    public void Settle(int quietMs, int maxMs, int delayGraceMs = 3000)
+    public void Settle(int quietMs, int maxMs)
     {
         var total = Stopwatch.StartNew();
         var quiet = Stopwatch.StartNew();
@@ -148,12 +148,11 @@ public sealed class MainLoop : SynchronizationContext
 
             IdleIfChanged();
             if (!_queue.IsEmpty) continue;
-            if (Work.HttpInFlight > 0 || Volatile.Read(ref _pendingDelayed) > 0)
+            if (Work.HttpInFlight > 0 || Volatile.Read(ref _pendingDelayed) > 0 || Work.AnyNewDelay || Work.TakeDelayEnded())
             {
                 quiet.Restart();
             }
-            else if (quiet.ElapsedMilliseconds >= quietMs
-                     && (!Work.AnyNewDelay || quiet.ElapsedMilliseconds >= delayGraceMs))
+            else if (quiet.ElapsedMilliseconds >= quietMs)
             {
                 break;
             }
@@ -172,6 +171,7 @@ public sealed class MainLoop : SynchronizationContext
     private sealed class WorkWatch : EventListener
     {
         private int _httpInFlight;
+        private int _delayEnded;
 
         /// <summary>The pending delays by task id: true for those started since the last settle.</summary>
         private readonly ConcurrentDictionary<int, bool> _delays = new();
@@ -179,6 +179,9 @@ public sealed class MainLoop : SynchronizationContext
         public int HttpInFlight => Volatile.Read(ref _httpInFlight);
 
         public bool AnyNewDelay => _delays.Any(delay => delay.Value);
+
+        /// <summary>Whether a delay started on the loop has ended since the last call.</summary>
+        public bool TakeDelayEnded() => Interlocked.Exchange(ref _delayEnded, 0) == 1;
 
         public void MarkDelaysOld()
         {
@@ -206,7 +209,7 @@ public sealed class MainLoop : SynchronizationContext
                     _delays[(int)e.Payload[0]!] = true;
                     break;
                 case "TraceOperationEnd":
-                    _delays.TryRemove((int)e.Payload![0]!, out _);
+                    if (_delays.TryRemove((int)e.Payload![0]!, out _)) Volatile.Write(ref _delayEnded, 1);
                     break;
             }
         }
