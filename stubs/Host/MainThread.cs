@@ -22,6 +22,12 @@ public sealed class MainLoop : SynchronizationContext
     private int _pendingDelayed;
     private bool _changed = true;
 
+    /// <summary>
+    /// The fewest pool threads seen busy since a loop was first installed: those held for good by
+    /// whoever runs the loops (a test runner's blocked threads), not by the app's work.
+    /// </summary>
+    private static int _poolFloor = int.MaxValue;
+
     /// <summary>Called when the queue has run dry after work ran, before the loop waits (the host syncs the screen here).</summary>
     public Action? Idle { get; set; }
 
@@ -32,6 +38,7 @@ public sealed class MainLoop : SynchronizationContext
 
     public void Install()
     {
+        _poolFloor = Math.Min(_poolFloor, PoolThreadsBusy());
         SetSynchronizationContext(this);
         DispatcherProvider.SetCurrent(new HostDispatcherProvider(new HostDispatcher(this)));
     }
@@ -130,7 +137,7 @@ public sealed class MainLoop : SynchronizationContext
 
     /// <summary>
     /// Lets pending async work settle: runs the queue until it has been empty for
-    /// <paramref name="quietMs"/> with no web request, no delayed dispatch and no Task.Delay started
+    /// <paramref name="quietMs"/> with no web request, no thread-pool work, no delayed dispatch and no Task.Delay started
     /// since the last settle outstanding (a delay's end counts as work: its continuation may still
     /// be on its way to the loop); or until <paramref name="maxMs"/> have passed.
     /// </summary>
@@ -148,7 +155,7 @@ public sealed class MainLoop : SynchronizationContext
 
             IdleIfChanged();
             if (!_queue.IsEmpty) continue;
-            if (Work.HttpInFlight > 0 || Volatile.Read(ref _pendingDelayed) > 0 || Work.AnyNewDelay || Work.TakeDelayEnded())
+            if (Work.HttpInFlight > 0 || Volatile.Read(ref _pendingDelayed) > 0 || Work.AnyNewDelay || Work.TakeDelayEnded() || PoolBusy())
             {
                 quiet.Restart();
             }
@@ -162,6 +169,24 @@ public sealed class MainLoop : SynchronizationContext
 
         // Delays still pending now are long-lived (polling loops): later settles don't wait for them.
         Work.MarkDelaysOld();
+    }
+
+    /// <summary>
+    /// Whether the thread pool has work queued, or running beyond the floor (file reads and writes,
+    /// Task.Run): the app's awaits on it come back to the loop.
+    /// </summary>
+    private static bool PoolBusy()
+    {
+        var busy = PoolThreadsBusy();
+        _poolFloor = Math.Min(_poolFloor, busy);
+        return busy > _poolFloor || ThreadPool.PendingWorkItemCount > 0;
+    }
+
+    private static int PoolThreadsBusy()
+    {
+        ThreadPool.GetMaxThreads(out var max, out _);
+        ThreadPool.GetAvailableThreads(out var available, out _);
+        return max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
     }
 
     /// <summary>
