@@ -137,9 +137,9 @@ public sealed class MainLoop : SynchronizationContext
 
     /// <summary>
     /// Lets pending async work settle: runs the queue until it has been empty for
-    /// <paramref name="quietMs"/> with no web request, no thread-pool work, no delayed dispatch and no Task.Delay started
-    /// since the last settle outstanding (a delay's end counts as work: its continuation may still
-    /// be on its way to the loop); or until <paramref name="maxMs"/> have passed.
+    /// <paramref name="quietMs"/> with no web request, no thread-pool work, no delayed dispatch and no
+    /// Task.Delay started since the last settle outstanding (a delay's end counts as work: its
+    /// continuation may still be on its way to the loop); or until <paramref name="maxMs"/> have passed.
     /// </summary>
     public void Settle(int quietMs, int maxMs)
     {
