@@ -122,9 +122,13 @@ public class PreferenceService : IPreferenceService
 
     private static string[] GetStringArray(string key)
     {
-        // An unset key splits to a one-element array holding an empty string, not to an empty
-        // array.
+        // An unset or empty value reads back as an empty array.
         var value = Preferences.Get(key, "");
+        if (string.IsNullOrEmpty(value))
+        {
+            return Array.Empty<string>();
+        }
+
         return value.Split(ArraySeparator);
     }
 
