@@ -218,7 +218,7 @@ public partial class EvdevanContentLoadingIndicator
 	}
 
 	/// <summary>
-	/// Each true value creates a new token source and task, and the new AnimateAsync waits on
+	/// Each true value creates a new token source, and a new task only when none is pending; the new AnimateAsync waits on
 	/// _animateLock until a completing loop releases it. The previous token source is not cancelled
 	/// here.
 	/// </summary>
@@ -229,7 +229,7 @@ public partial class EvdevanContentLoadingIndicator
 			// Animation starten
 			this.IsRunningOrCompleting = true;
 			_animationCts = new CancellationTokenSource();
-			_animationTaskCompletionSource = new TaskCompletionSource();
+			_animationTaskCompletionSource ??= new TaskCompletionSource();
 			this.RunningAndCompletingTask = _animationTaskCompletionSource.Task;
 			Prirobex.Extensions.TaskExtensions.Forget(this.AnimateAsync(_animationCts.Token));
 		}
@@ -238,6 +238,15 @@ public partial class EvdevanContentLoadingIndicator
 			// Animation sauber beenden (und hart, falls der Indicator gerade nicht am Bildschirm angezeigt wird
 			// oder gerade nicht neu gerendert wird).
 			this.ResetAndCancelAnimations(animated: true);
+			// A cancelled loop does not reach its completion code, so the run is completed here.
+			if (_animationCts?.IsCancellationRequested == true && _animationTaskCompletionSource != null)
+			{
+				this.IsRunningOrCompleting = false;
+				this.Completed?.Invoke(this, EventArgs.Empty);
+				_animationCts = null;
+				_animationTaskCompletionSource.TrySetResult();
+				_animationTaskCompletionSource = null;
+			}
 		}
 	}
 
@@ -342,13 +351,13 @@ public partial class EvdevanContentLoadingIndicator
 
 	private void RestartAnimationsIfNeeded()
 	{
-		// Only starts when no loop owns a token source; _animationCts is reset to null only when a
-		// loop ends with IsRunning false, so this does not start a second loop beside a live one.
-		if (this.IsRunning && _animationCts == null)
+		// Only starts when no live loop owns a token source; a cancelled source counts as none, and
+		// _animationCts is reset to null when a run completes, so this does not start a second loop beside a live one.
+		if (this.IsRunning && (_animationCts == null || _animationCts.IsCancellationRequested))
 		{
 			// Animation starten
 			_animationCts = new CancellationTokenSource();
-			_animationTaskCompletionSource = new TaskCompletionSource();
+			_animationTaskCompletionSource ??= new TaskCompletionSource();
 			this.RunningAndCompletingTask = _animationTaskCompletionSource.Task;
 			Prirobex.Extensions.TaskExtensions.Forget(this.AnimateAsync(_animationCts.Token));
 		}
@@ -356,14 +365,12 @@ public partial class EvdevanContentLoadingIndicator
 
 	private async Task AnimateAsync(CancellationToken cancellationToken)
 	{
+		// Serializes loops: a loop started while another is completing waits here. If the
+		// token is cancelled during the wait, the OperationCanceledException leaves before the
+		// try, so Release is only called after the lock was taken.
+		await _animateLock.WaitAsync(cancellationToken);
 		try
 		{
-			// Serializes loops: a loop started while another is completing waits here. If the
-			// token is cancelled during the wait, the OperationCanceledException skips the finally
-			// body's normal path but the finally still calls Release, without this call having
-			// taken the lock.
-			await _animateLock.WaitAsync(cancellationToken);
-
 			// First Loop: defaultAnimationSpeed
 			_animationSpeed = this.AnimationBaseSpeed;
 			_reverseAnimation = false;
@@ -422,7 +429,7 @@ public partial class EvdevanContentLoadingIndicator
 
 			// If IsRunning was set true again during completion, the task and flags stay open for
 			// the loop waiting on the lock.
-			if (!this.IsRunning)
+			if (!this.IsRunning && _animationTaskCompletionSource != null)
 			{
 				// Animation und Task nur herunterfahren, wenn sie im Moment nicht neu gestartet werden soll,
 				// während der Indikator herunter fahren.
