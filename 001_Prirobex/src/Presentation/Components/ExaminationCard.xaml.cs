@@ -29,7 +29,7 @@ public partial class ExaminationCard : ContentView
     static async Task GoToDetailsPageAsync(ExaminationCardViewModel card)
     {
         // A null card, FirstItem or EventId means no navigation happens.
-        if (card?.FirstItem.EventId is { } id)
+        if (card?.FirstItem?.EventId is { } id)
         {
             await Microsoft.Maui.Controls.Shell.Current.GoToExaminationDetailsPageAsync(id);
         }
