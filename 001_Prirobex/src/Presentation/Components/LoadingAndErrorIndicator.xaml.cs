@@ -56,6 +56,10 @@ public partial class LoadingAndErrorIndicator
         if (newValue != null)
         {
             newValue.PropertyChanged += TaskOnPropertyChanged;
+            if (newValue.IsFaulted)
+            {
+                ErrorMessage = ErrorUserMessageUtil.GetErrorMessagesFromException(newValue.Exception);
+            }
         }
 
         // The new task may already be running or faulted.
