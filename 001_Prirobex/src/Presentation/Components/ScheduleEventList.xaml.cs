@@ -55,6 +55,11 @@ public partial class ScheduleEventList : ContentView
 
     private static void OnViewModelPropertyChanged(BindableObject bindable, object oldValue, object newValue)
     {
+        if (bindable is ScheduleEventList oldControl && oldValue is ScheduleDataViewModel oldViewModel)
+        {
+            oldViewModel.ScheduleEvents.CollectionChanged -= oldControl.OnScheduleEventsCollectionChanged;
+        }
+
         if (bindable is ScheduleEventList control
             && newValue is ScheduleDataViewModel scheduleDataViewModel)
         {
@@ -74,11 +79,11 @@ public partial class ScheduleEventList : ContentView
             {
                 BindingContext = viewModel;
 
+                // A Reset is raised before replaying the current events as one Add, so
+                // switching view models does not leave the previous list's views behind.
+                OnScheduleEventsCollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
                 if (viewModel.ScheduleEvents.Any())
                 {
-                    // A Reset is raised before replaying the current events as one Add, so
-                    // switching view models does not leave the previous list's views behind.
-                    OnScheduleEventsCollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
                     OnScheduleEventsCollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, viewModel.ScheduleEvents));
                 }
 
