@@ -70,11 +70,15 @@ public partial class SegmentedControl : ContentView
         if (newValue is null)
             return;
 
-        // Entries that are not SegmentedControlItem are dropped. Items is rebuilt, so every
-        // IsSelected flag starts reset and the current SelectedItem is not highlighted again.
+        // Entries that are not SegmentedControlItem are dropped. Items is rebuilt, and the
+        // wrapper of the current SelectedItem is highlighted again.
         List<SegmentedControlInternalItemWrapper> refreshedItems = newValue
             .OfType<SegmentedControlItem>()
             .Select(x => new SegmentedControlInternalItemWrapper(x)).ToList();
+
+        var selectedWrapper = refreshedItems.FirstOrDefault(x => x.Item == SelectedItem && x.Item.IsEnabled);
+        if (selectedWrapper is not null)
+            selectedWrapper.IsSelected = true;
 
         Items.ClearAndAddItems(refreshedItems);
     }
@@ -100,10 +104,10 @@ public partial class SegmentedControl : ContentView
             return;
 
         // The new wrapper is highlighted before the old one is cleared. If the same wrapper is
-        // found by both lookups, it ends up deselected.
+        // found by both lookups, it stays selected.
         newItem.IsSelected = true;
 
-        if (oldItem is not null)
+        if (oldItem is not null && oldItem != newItem)
             oldItem.IsSelected = false;
     }
 }
