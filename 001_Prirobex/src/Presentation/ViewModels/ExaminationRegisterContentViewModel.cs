@@ -25,6 +25,7 @@ namespace Prirobex.Presentation.ViewModels
         private readonly Examination _examination;
 
         [ObservableProperty]
+        [NotifyPropertyChangedFor(nameof(ShowSuccessText))]
         private bool _isPreRegister;
 
         [ObservableProperty]
