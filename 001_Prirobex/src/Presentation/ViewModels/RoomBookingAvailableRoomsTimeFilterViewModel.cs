@@ -161,8 +161,10 @@ public partial class RoomBookingAvailableRoomsTimeFilterViewModel : RoomBookingT
         {
             // Today's first start is the current hour only while the minute is before
             // _bookingStartMinute, otherwise the next hour. With 15, 10:05 gives 10:00 and 10:20
-            // gives 11:00.
-            firstValidStart = _today.ToDateTime(new TimeOnly(_now.Minute < _bookingStartMinute && _now.Hour < 23 ? _now.Hour : _now.Hour + 1, 0), DateTimeKind.Local);
+            // gives 11:00. It is never earlier than the configured earliest hour.
+            var currentBasedStart = _today.ToDateTime(new TimeOnly(_now.Hour, 0), DateTimeKind.Local).AddHours(_now.Minute < _bookingStartMinute ? 0 : 1);
+            var earliestStart = _today.ToDateTime(new TimeOnly(RoomBookingConfig.BookingNotBeforeHourOfDay, 0), DateTimeKind.Local);
+            firstValidStart = currentBasedStart > earliestStart ? currentBasedStart : earliestStart;
         }
         else
         {
