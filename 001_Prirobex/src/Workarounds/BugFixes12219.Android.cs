@@ -27,10 +27,10 @@ namespace Prirobex.Workarounds
         public class Maui12219AndroidCollectionViewWorkaroundHandler : CollectionViewHandler
         {
             /// <summary>
-            /// Returns the layout captured at connect time, or null when reordering is enabled and
+            /// Returns the layout captured at connect time, or the base layout when reordering is enabled and
             /// nothing was captured.
             /// </summary>
-            protected override IItemsLayout GetItemsLayout() => ItemsLayout;
+            protected override IItemsLayout GetItemsLayout() => ItemsLayout ?? base.GetItemsLayout();
             private IItemsLayout ItemsLayout { get; set; }
 
             /// <summary>
