@@ -188,7 +188,12 @@ namespace __XamlGeneratedCode__
             Add("EvdevanCard", evdevanCard);
 
             var evdevanCardGrey = new Style(typeof(Border)) { BasedOn = (Style)StaticResource("EvdevanCard") };
-            evdevanCardGrey.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = StaticResource("CardGrey") });
+            evdevanCardGrey.Setters.Add(BackgroundSetter(StaticResource("CardGrey")));
+            evdevanCardGrey.Setters.Add(new Setter
+            {
+                Property = VisualStateManager.VisualStateGroupsProperty,
+                Value = CommonStates(StaticResource("CardGrey"), StaticResource("CardGrey"), StaticResource("CardGrey"))
+            });
             evdevanCardGrey.Setters.Add(new Setter { Property = Border.StrokeProperty, Value = StaticResource("StrokeDividerLight") });
             Add("EvdevanCardGrey", evdevanCardGrey);
 
