@@ -34,7 +34,24 @@ namespace Prirobex.Backend.BackendApiClient.Generated.Models
                 return cs;
             }
 
+            RunDerivedTypeInitializers();
+            if (Index.TryGetValue(str, out cs))
+            {
+                return cs;
+            }
+
             throw new System.InvalidCastException();
+        }
+
+        private static void RunDerivedTypeInitializers()
+        {
+            foreach (var t in typeof(ResultCodeBase).Assembly.GetTypes())
+            {
+                if (t.IsSubclassOf(typeof(ResultCodeBase)) && !t.ContainsGenericParameters)
+                {
+                    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+                }
+            }
         }
 
         public static ResultCodeBase FromString(string str)
