@@ -41,10 +41,9 @@ namespace Prirobex.Business
 
 		public async Task<CampusBusTimeTable> GetTimeTableAsync(bool refresh = false, CancellationToken cancellationToken = default)
 		{
+			await GetTimetableLock.WaitAsync(cancellationToken);
 			try
 			{
-				await GetTimetableLock.WaitAsync(cancellationToken);
-
 				CampusBusTimeTable? timetable = null;
 
 				if (!refresh && CampusBusRepository.HasTimetable())
@@ -113,10 +112,9 @@ namespace Prirobex.Business
 
 		public async Task<CampusBusConfig> GetCampusBusConfigAsync(bool refresh = false, CancellationToken cancellationToken = default)
 		{
+			await GetCampusBusConfigLock.WaitAsync(cancellationToken);
 			try
 			{
-				await GetCampusBusConfigLock.WaitAsync(cancellationToken);
-
 				CampusBusConfig? campusBusConfig = null;
 
 				if (!refresh && CampusBusRepository.HasCampusBusConfig())
@@ -128,13 +126,14 @@ namespace Prirobex.Business
 				{
 					try
 					{
-						campusBusConfig = await GetCampusBusConfigFromBackendAsync(cancellationToken);
-						if (campusBusConfig is null) 
+						var downloadedConfig = await GetCampusBusConfigFromBackendAsync(cancellationToken);
+						if (downloadedConfig is null) 
 						{
 							// Turns a missing backend config into an exception so the fallback
 							// path below handles it too.
 							throw new ArgumentNullException(nameof(campusBusConfig));
 						}
+						campusBusConfig = downloadedConfig;
 					}
 					catch (Exception exception)
 					{
