@@ -72,9 +72,9 @@ public class ConfigService
 
     public async Task<Config> GetConfigAsync(CancellationToken cancellationToken = default)
     {
+        await GetConfigLock.WaitAsync(cancellationToken);
         try
         {
-            await GetConfigLock.WaitAsync(cancellationToken);
             Config? config = null;
             if (_configRepository.HasConfig())
             {
@@ -97,10 +97,10 @@ public class ConfigService
                 return config;
             }
 
-            // A stale saved copy beats the embedded file, but it is returned without SetConfig, so
-            // the wrapper keeps its previous value.
+            // A stale saved copy beats the embedded file.
             if (config != null)
             {
+                SetConfig(config);
                 return config;
             }
 
