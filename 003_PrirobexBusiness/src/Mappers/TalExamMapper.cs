@@ -144,6 +144,9 @@ public class TalExamMapper
                 .Where(x => eventIdGroup.Contains(x.EVENTID))
                 .ToList();
 
+            if (groupedExams.Count == 0)
+                continue;
+
             groupedExams.ForEach(x => workingCopy.Remove(x));
             var grouping = MapGrouping(groupedExams)!;
 
