@@ -120,12 +120,9 @@ public class AuthenticationService
     /// </summary>
     public async Task AddTokenToRevokeAsync(string userToken, CancellationToken cancellationToken = default)
     {
+        await ToRevokeTokenStore.WaitAsync(cancellationToken);
         try
         {
-            // WaitAsync sits inside the try, so a cancelled wait still reaches Release and adds a
-            // count the semaphore never took.
-            await ToRevokeTokenStore.WaitAsync(cancellationToken);
-
             var userTokens = await SecureStorage.GetAsync(PendingUserTokensStorageKey, cancellationToken);
 
             if (string.IsNullOrWhiteSpace(userTokens))
@@ -188,10 +185,9 @@ public class AuthenticationService
     private async Task<string?> GetNextTokenToRevokeFromStorageAsync(CancellationToken cancellationToken)
     {
         string? tokenToRevoke = null;
+        await ToRevokeTokenStore.WaitAsync(cancellationToken);
         try
         {
-            await ToRevokeTokenStore.WaitAsync(cancellationToken);
-
             var userTokens = await SecureStorage.GetAsync(PendingUserTokensStorageKey, cancellationToken);
             if (!string.IsNullOrEmpty(userTokens))
             {
@@ -221,10 +217,9 @@ public class AuthenticationService
     private async Task<bool> RemoveRevokedTokenAsync(string tokenToRevoke, CancellationToken cancellationToken)
     {
         var hasMore = false;
+        await ToRevokeTokenStore.WaitAsync(cancellationToken);
         try
         {
-            await ToRevokeTokenStore.WaitAsync(cancellationToken);
-
             var userTokens = await SecureStorage.GetAsync(PendingUserTokensStorageKey, cancellationToken);
             if (!string.IsNullOrEmpty(userTokens))
             {

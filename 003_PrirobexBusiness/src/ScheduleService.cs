@@ -135,10 +135,9 @@ namespace Prirobex.Business
 
         private async Task<MyScheduleCriteria> SaveCriteriaAsync(IEnumerable<SBCriterionDTO> newCriterionDtos, CancellationToken cancellationToken)
         {
+            await GetCriteriaLock.WaitAsync(cancellationToken);
             try
             {
-                await GetCriteriaLock.WaitAsync(cancellationToken);
-
                 var criteria = new SBCriteriaDTO
                 {
                     Criteria = new List<SBCriterionDTO>(newCriterionDtos)
@@ -172,9 +171,9 @@ namespace Prirobex.Business
         /// <returns></returns>
         public async Task<MyScheduleCriteria> GetMyScheduleCriteriaAsync(bool refresh = false, bool cacheFirst = false, CancellationToken cancellationToken = default)
         {
+            await GetCriteriaLock.WaitAsync(cancellationToken);
             try
             {
-                await GetCriteriaLock.WaitAsync(cancellationToken);
                 MyScheduleCriteria criteria = null;
                 if (!refresh)
                 {
@@ -206,9 +205,9 @@ namespace Prirobex.Business
         public async Task ReloadScheduleCriteriaIfNeededAsync(CancellationToken cancellationToken = default)
         {
             var slowReloadCriteria = false;
+            await GetCriteriaLock.WaitAsync(cancellationToken);
             try
             {
-                await GetCriteriaLock.WaitAsync(cancellationToken);
                 if (!ScheduleRepository.HasMyScheduleCriteria())
                 {
                     var criteria = await DownloadMyScheduleCriteriaAsync(cancellationToken);
@@ -245,9 +244,9 @@ namespace Prirobex.Business
                 await Task.Delay(2000, cancellationToken);
 
                 var criteria = await DownloadMyScheduleCriteriaAsync(cancellationToken);
+                await GetCriteriaLock.WaitAsync(cancellationToken);
                 try
                 {
-                    await GetCriteriaLock.WaitAsync(cancellationToken);
                     await ScheduleRepository.SaveMyScheduleCriteriaAsync(criteria);
                 }
                 finally
@@ -318,9 +317,9 @@ namespace Prirobex.Business
 
         public async Task<ScheduleEventList> GetMyScheduleDataAsync(bool refresh = false, CancellationToken cancellationToken = default)
         {
+            await GetScheduleDataLock.WaitAsync(cancellationToken);
             try
             {
-                await GetScheduleDataLock.WaitAsync(cancellationToken);
                 ScheduleEventList scheduleEventsList = null;
                 if (!refresh)
                 {

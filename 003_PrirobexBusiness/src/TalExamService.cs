@@ -38,11 +38,9 @@ public class TalExamService
 
     public async Task<MyExams> GetMyExamsAsync(bool refresh = false, CancellationToken cancellationToken = default)
     {
+        await GetMyExamsLock.WaitAsync(cancellationToken);
         try
         {
-            // WaitAsync sits inside the try, so a cancellation while waiting still reaches Release
-            // in finally. That Release can then free a permit this call never took.
-            await GetMyExamsLock.WaitAsync(cancellationToken);
             MyExams? myExams = null;
             // A refresh skips the cache entirely. The backend result is still saved, so later
             // callers see the fresh list.
@@ -194,9 +192,9 @@ public class TalExamService
     /// </summary>
     private async Task InvalidateMyExamsAsync(CancellationToken cancellationToken = default)
     {
+        await GetMyExamsLock.WaitAsync(cancellationToken);
         try
         {
-            await GetMyExamsLock.WaitAsync(cancellationToken);
             await ExamRepository.ClearMyExamsAsync();
         }
         finally

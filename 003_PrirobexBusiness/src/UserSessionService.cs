@@ -46,10 +46,9 @@ public class UserSessionService
 
     public async Task<string> GetWhoAmIAsync(CancellationToken cancellationToken = default)
     {
+        await GetWhoAmILock.WaitAsync(cancellationToken);
         try
         {
-            await GetWhoAmILock.WaitAsync(cancellationToken);
-
             if (_userPreferencesRepository.HasWhoAmI())
             {
                 WhoAmI? evdevanId = await _userPreferencesRepository.GetWhoAmIAsync();
