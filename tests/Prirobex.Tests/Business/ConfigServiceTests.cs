@@ -61,5 +61,10 @@ public class ConfigServiceTests : IDisposable
         Assert.Equal("XX", (await service.GetConfigAsync()).RoomBookingConfig.Campuses!.Single().Code);
         Assert.Equal(3, gateway.Calls);
         Assert.Equal("XX", service.GetConfigNoBackend().RoomBookingConfig.Campuses!.Single().Code);
+
+        // Started the next day with no config from the backend: the app runs on the stale copy.
+        var restarted = new ConfigWrapper();
+        await new ConfigService(new ConfigRepository(new FileSystemService(new Library(_root))), gateway, new ConfigMapper(clock), restarted, clock).GetConfigAsync();
+        Assert.Equal("XX", restarted.Config.RoomBookingConfig.Campuses!.Single().Code);
     }
 }

@@ -56,6 +56,18 @@ public class MapperTests
     }
 
     [Fact]
+    public void SittingsListingTheirRelatedIdsInAnotherOrderStayOneExam()
+    {
+        var exams = TalExamMapper.Map(new List<TALExamDTO>
+        {
+            new() { EVENTID = 1001, RelatedExamIds = new List<int?> { 1001, 1002 } },
+            new() { EVENTID = 1002, RelatedExamIds = new List<int?> { 1002, 1001 } }
+        }, groupOnRelatedIds: true);
+
+        Assert.Equal(new int?[] { 1001, 1002 }, exams.Single().Items.Select(x => x.EventId));
+    }
+
+    [Fact]
     public void ABookingResultCarriesTheBookedExamAndTheServersSuggestions()
     {
         var result = TalExamMapper.Map(new GenericRestResponseDTOTALExamDTOTALBookingResult

@@ -84,6 +84,19 @@ public class RoomBookingJobTests
     }
 
     [Fact]
+    public void EarlyInTheMorningTodaysFirstStartIsTheEarliestBookingHour()
+    {
+        using var phone = new PhoneSession();
+        phone.Tab("Navigation_Settings");
+        phone.Pick("time picker", "06:05");
+        phone.Tab("Navigation_RoomBooking");
+
+        var screen = phone.Tap("RoomBooking_DayPicker_EmptyFilterLabel");
+
+        Assert.Contains("picker : 07:15  of 07:15 / 08:15", screen);
+    }
+
+    [Fact]
     public void ARoomBookedFromTheListIsAmongMyBookings()
     {
         using var phone = new PhoneSession();
