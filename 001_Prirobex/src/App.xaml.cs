@@ -43,8 +43,8 @@ public partial class App : Application
         InitializeComponent();
         // The style dictionaries look up colours and each other's styles in the application's
         // resources, so they are merged after App.xaml's dictionaries are in place, in this order.
-        Resources.MergedDictionaries.Add(new __XamlGeneratedCode__.__TypeF09435EE7E1536EA());
-        Resources.MergedDictionaries.Add(new __XamlGeneratedCode__.__Type665F1D267E763565());
+        Resources.MergedDictionaries.Add(new Presentation.Styles.PrirobexStyles());
+        Resources.MergedDictionaries.Add(new Presentation.Styles.EvdevanButtonStyles());
 
         // MainPage must be set here, because the login push and message handlers all go through
         // MainPage.Navigation.

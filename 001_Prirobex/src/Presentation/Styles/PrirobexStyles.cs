@@ -4,11 +4,11 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Prirobex.Presentation.Components;
 
-namespace __XamlGeneratedCode__
+namespace Prirobex.Presentation.Styles
 {
-    public partial class __TypeF09435EE7E1536EA : Microsoft.Maui.Controls.ResourceDictionary
+    public partial class PrirobexStyles : Microsoft.Maui.Controls.ResourceDictionary
     {
-        public __TypeF09435EE7E1536EA()
+        public PrirobexStyles()
         {
             InitializeComponent();
         }

@@ -1,6 +1,6 @@
-namespace __XamlGeneratedCode__ {
-    public partial class __Type665F1D267E763565 : global::Microsoft.Maui.Controls.ResourceDictionary {
-        public __Type665F1D267E763565() {
+namespace Prirobex.Presentation.Styles {
+    public partial class EvdevanButtonStyles : global::Microsoft.Maui.Controls.ResourceDictionary {
+        public EvdevanButtonStyles() {
             InitializeComponent();
         }
 
