@@ -173,10 +173,10 @@ internal abstract class GatewayBase
 
             // Refreshes whatever the outcome. If the user is not logged in afterwards, the
             // original 401 is thrown.
-            var logonToken = await TokenProvider.InvalidateAndRefreshTokenAsync(cancellationToken);
-            if (logonToken.LoggedIn)
+            var refreshResult = await TokenProvider.InvalidateAndRefreshTokenAsync(cancellationToken);
+            if (refreshResult.LoggedIn)
             {
-                var refreshedClient = CreateBackendApiClient(logonToken.LogonToken, timeout, retryCount);
+                var refreshedClient = CreateBackendApiClient(refreshResult.LogonToken, timeout, retryCount);
                 try
                 {
                     var sw = Stopwatch.StartNew();

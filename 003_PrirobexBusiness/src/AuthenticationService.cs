@@ -22,7 +22,7 @@ public class AuthenticationService
     /// read-modify-write of the stored list must hold it or concurrent appends and removals would
     /// overwrite each other.
     /// </summary>
-    private static readonly SemaphoreSlim ToRevokeTokenStore = new(1);
+    private static readonly SemaphoreSlim PendingUserTokensLock = new(1);
     private const string PendingUserTokensStorageKey = "PendingRevokeUserTokens";
     /// <summary>
     /// The list is stored as one string joined by this separator, so a token containing a comma
@@ -76,16 +76,16 @@ public class AuthenticationService
         var adfsTokenResult = await AdfsOAuthGateway.GetAdfsAccessTokenAsync(adfsAuthCode);
         if (adfsTokenResult.LoggedIn)
         {
-            var mobileAuthUserToken = await MobileAuthGateway.AuthorizeAsync(adfsTokenResult.AccessToken!);
+            var authorizeResult = await MobileAuthGateway.AuthorizeAsync(adfsTokenResult.AccessToken!);
             // The user token is stored before Success is computed, so a forbidden or empty result
             // is still written to the token provider.
-            await MobileAuthTokenProvider.SetUserTokenAsync(mobileAuthUserToken.UserToken!);
+            await MobileAuthTokenProvider.SetUserTokenAsync(authorizeResult.UserToken!);
 
             return new RequestAdfsTokenResult
             {
-                Success = mobileAuthUserToken.Forbidden != true && !string.IsNullOrEmpty(mobileAuthUserToken.UserToken),
-                ErrorSv = mobileAuthUserToken.ErrorSv,
-                ErrorEn = mobileAuthUserToken.ErrorEn,
+                Success = authorizeResult.Forbidden != true && !string.IsNullOrEmpty(authorizeResult.UserToken),
+                ErrorSv = authorizeResult.ErrorSv,
+                ErrorEn = authorizeResult.ErrorEn,
             };
         }
         await Console.Error.WriteLineAsync("Unauthorized");
@@ -120,7 +120,7 @@ public class AuthenticationService
     /// </summary>
     public async Task AddTokenToRevokeAsync(string userToken, CancellationToken cancellationToken = default)
     {
-        await ToRevokeTokenStore.WaitAsync(cancellationToken);
+        await PendingUserTokensLock.WaitAsync(cancellationToken);
         try
         {
             var userTokens = await SecureStorage.GetAsync(PendingUserTokensStorageKey, cancellationToken);
@@ -138,7 +138,7 @@ public class AuthenticationService
         }
         finally
         {
-            ToRevokeTokenStore.Release();
+            PendingUserTokensLock.Release();
         }
     }
 
@@ -185,7 +185,7 @@ public class AuthenticationService
     private async Task<string?> GetNextTokenToRevokeFromStorageAsync(CancellationToken cancellationToken)
     {
         string? tokenToRevoke = null;
-        await ToRevokeTokenStore.WaitAsync(cancellationToken);
+        await PendingUserTokensLock.WaitAsync(cancellationToken);
         try
         {
             var userTokens = await SecureStorage.GetAsync(PendingUserTokensStorageKey, cancellationToken);
@@ -204,7 +204,7 @@ public class AuthenticationService
         }
         finally
         {
-            ToRevokeTokenStore.Release();
+            PendingUserTokensLock.Release();
         }
 
         return tokenToRevoke;
@@ -217,7 +217,7 @@ public class AuthenticationService
     private async Task<bool> RemoveRevokedTokenAsync(string tokenToRevoke, CancellationToken cancellationToken)
     {
         var hasMore = false;
-        await ToRevokeTokenStore.WaitAsync(cancellationToken);
+        await PendingUserTokensLock.WaitAsync(cancellationToken);
         try
         {
             var userTokens = await SecureStorage.GetAsync(PendingUserTokensStorageKey, cancellationToken);
@@ -236,7 +236,7 @@ public class AuthenticationService
         }
         finally
         {
-            ToRevokeTokenStore.Release();
+            PendingUserTokensLock.Release();
         }
         return hasMore;
     }

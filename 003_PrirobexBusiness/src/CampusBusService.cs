@@ -168,11 +168,11 @@ namespace Prirobex.Business
 		/// Bus config goes stale after 1 day by default, with the same 30-day fallback limit as the
 		/// timetable.
 		/// </summary>
-		private bool IsExpired(CampusBusConfig? timetable, double totalDays = 1d)
+		private bool IsExpired(CampusBusConfig? campusBusConfig, double totalDays = 1d)
 		{
-			if (timetable is not null)
+			if (campusBusConfig is not null)
 			{
-				return (Clock.UtcNow - timetable.LastUpdated).TotalDays > totalDays;
+				return (Clock.UtcNow - campusBusConfig.LastUpdated).TotalDays > totalDays;
 			}
 			return true;
 		}

@@ -265,10 +265,10 @@ namespace Prirobex.Business
                 var mockCourseCodes = new[] { "729G39", "729G46" };
                 // Mock codes already present in the student's course events are not searched
                 // again.
-                var registeredExistingCourseCodes = mockCourseCodes.Except(response.CourseEvents.Select(ce => ce.CourseCode)).ToList();
+                var missingMockCourseCodes = mockCourseCodes.Except(response.CourseEvents.Select(ce => ce.CourseCode)).ToList();
 
                 // Initialise all tasks in parallel
-                var tasks = registeredExistingCourseCodes
+                var tasks = missingMockCourseCodes
                     .Select(courseCode => ScheduleGateway.SearchCourseAsync(courseCode, 0, 1, cancellationToken))
                     .ToList();
                 await Task.WhenAll(tasks);

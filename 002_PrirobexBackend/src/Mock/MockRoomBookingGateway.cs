@@ -24,18 +24,18 @@ public class MockRoomBookingGateway : IRoomBookingGateway
   public async Task<GenericRestResponseDTOStudentRoomDTOFindRoomsResult> FindRoomsAsync(IList<string> campuses, IList<string> buildings, string startDateTimeStr,
     string endDateTimeStr, int limit = 10, string[] skipRoomsExtIds = null, CancellationToken cancellationToken = default, string overrideDateTimeString = null)
   {
-    var allMithItems = await GelAllMockItems();
+    var allMockItems = await GetAllMockItems();
     return new GenericRestResponseDTOStudentRoomDTOFindRoomsResult
     {
-      Results = allMithItems,
+      Results = allMockItems,
       Metadata = new GenericRestResponseDTOMetadataFindRoomsResult
       {
         Resultset = new GenericRestResponseDTOMetadataResultset
         {
-          Count = allMithItems.Count,
+          Count = allMockItems.Count,
           Limit = 20,
           Offset = 0,
-          TotalResultCount = allMithItems.Count,
+          TotalResultCount = allMockItems.Count,
         },
         CustomResult = new FindRoomsResult
         {
@@ -45,7 +45,7 @@ public class MockRoomBookingGateway : IRoomBookingGateway
     };
   }
   
-  private async Task<List<StudentRoomDTO>> GelAllMockItems()
+  private async Task<List<StudentRoomDTO>> GetAllMockItems()
   {
     // The short delay keeps the call asynchronous, like a real request.
     await Task.Delay(100);

@@ -18,11 +18,11 @@ public class MockScheduleGateway : IScheduleGateway
 
     public async Task<SBStudentGroupAndCourseEventsDTO> GetCriteriaForStudentAsync(System.Threading.CancellationToken cancellationToken = default)
     {
-        var j = await EmbeddedResourceProvider.GetEmbeddedResourceAsync("MyCriteria.json");
+        var json = await EmbeddedResourceProvider.GetEmbeddedResourceAsync("MyCriteria.json");
 
         //simulate http request
         await Task.Delay(new Random().Next(500, 700), cancellationToken);
-        return System.Text.Json.JsonSerializer.Deserialize<SBStudentGroupAndCourseEventsDTO>(j);
+        return System.Text.Json.JsonSerializer.Deserialize<SBStudentGroupAndCourseEventsDTO>(json);
     }
 
     public Task<SBStudentGroupAndCourseEventsDTO> SaveCriteriaForStudentAsync(SBCriteriaDTO criteria, System.Threading.CancellationToken cancellationToken = default)
@@ -39,11 +39,11 @@ public class MockScheduleGateway : IScheduleGateway
 
     public async Task<GenericRestResponseDTOScheduleEventObject> GetScheduleDataForStudentAsync(System.Threading.CancellationToken cancellationToken = default)
     {
-        var j = await EmbeddedResourceProvider.GetEmbeddedResourceAsync("ScheduleDataMultiple.json");
+        var json = await EmbeddedResourceProvider.GetEmbeddedResourceAsync("ScheduleDataMultiple.json");
 
         //simulate http request
         await Task.Delay(new Random().Next(500, 700), cancellationToken);
-        var responseDto = System.Text.Json.JsonSerializer.Deserialize<GenericRestResponseDTOScheduleEventObject>(j);
+        var responseDto = System.Text.Json.JsonSerializer.Deserialize<GenericRestResponseDTOScheduleEventObject>(json);
 
         //select 3 weeks
         var start = new DateTime(2023, 3, 16);

@@ -7,7 +7,7 @@ public class MockTalExamGateway : ITalExamGateway
 {
     public async Task<TALMyExamsV3DTO> GetMyExamsAsync(CancellationToken cancellationToken = default)
     {
-        var allMock = await GelAllMockItems();
+        var allMock = await GetAllMockItems();
 
         // The lists are chosen by EVENTID range, so the ids in the sample data decide where an
         // item shows up. Ids below 1000 are suggested. Ids 1000–1999 are booked only when
@@ -28,7 +28,7 @@ public class MockTalExamGateway : ITalExamGateway
     public async Task<GenericRestResponseDTOTALExamDTOObject?> GetExamByIdAsync(int eventId,
         CancellationToken cancellationToken = default)
     {
-        var allMock = await GelAllMockItems();
+        var allMock = await GetAllMockItems();
         // Only the first item of a group carries RelatedExamIds, so asking for any member's id
         // finds the group head and returns the whole group.
         var item = allMock.FirstOrDefault(x => x.RelatedExamIds.Contains(eventId));
@@ -57,7 +57,7 @@ public class MockTalExamGateway : ITalExamGateway
         int offset, int limit,
         CancellationToken cancellationToken = default)
     {
-        var allMock = await GelAllMockItems();
+        var allMock = await GetAllMockItems();
 
         return new GenericRestResponseDTOTALExamDTOObject
         {
@@ -149,7 +149,7 @@ public class MockTalExamGateway : ITalExamGateway
     /// The screenshot flag picks the smaller screenshot set. Otherwise the max-places scenario is
     /// served.
     /// </summary>
-    public async Task<List<TALExamDTO>> GelAllMockItems()
+    public async Task<List<TALExamDTO>> GetAllMockItems()
     {
         if (MockCommons.IsScreenshotsData)
         {
@@ -164,7 +164,7 @@ public class MockTalExamGateway : ITalExamGateway
         // The delay imitates network latency so loading states can be seen.
         await Task.Delay(500);
         var courseName = "Teoretiska perspektiv på interprofessionell utbildning, lärande och samverkan inom hälso- och sjukvårdens praktik samt socialtjänsten";
-        var testLoc = "Skriftlig tentament med digitala moment, men framförallt ett lång namn";
+        var longExamName = "Skriftlig tentament med digitala moment, men framförallt ett lång namn";
         List<TALExamDTO> ret =
         [
             Create(1, 10, name: "Vanlig öppen 1", bookable: true),
@@ -186,26 +186,26 @@ public class MockTalExamGateway : ITalExamGateway
             Create(401, 10, city: "Norrköping", name: "Olika orter", bookable: true),
             Create(402, 10, city: "Jönköping", name: "Olika orter", bookable: true),
 
-            Create(500, 60, city: "Linköping", name: testLoc, courseName: courseName,
+            Create(500, 60, city: "Linköping", name: longExamName, courseName: courseName,
                 related: [500, 501, 502, 503, 504], rooms: _rooms3),
-            Create(501, 61, city: "Norrköping", name: testLoc, courseName: courseName,
+            Create(501, 61, city: "Norrköping", name: longExamName, courseName: courseName,
                 rooms: _rooms3),
-            Create(502, 61, city: "Nyköping", name: testLoc, courseName: courseName,
+            Create(502, 61, city: "Nyköping", name: longExamName, courseName: courseName,
                 rooms: _rooms3),
-            Create(503, 65, city: "Jönköping", name: testLoc, courseName: courseName,
+            Create(503, 65, city: "Jönköping", name: longExamName, courseName: courseName,
                 rooms: _rooms3),
-            Create(504, 67, city: "Entillköping", name: testLoc, courseName: courseName,
+            Create(504, 67, city: "Entillköping", name: longExamName, courseName: courseName,
                 rooms: _rooms3),
-            Create(600, 10, city: "Linköping", name: testLoc, courseName: courseName, bookable: true,
+            Create(600, 10, city: "Linköping", name: longExamName, courseName: courseName, bookable: true,
                 related: [600, 601, 602, 603, 604],
                 rooms: _rooms3),
-            Create(601, 11, city: "Norrköping", name: testLoc, courseName: courseName, bookable: true,
+            Create(601, 11, city: "Norrköping", name: longExamName, courseName: courseName, bookable: true,
                 rooms: _rooms3),
-            Create(602, 20, city: "Nyköping", name: testLoc, courseName: courseName, bookable: true,
+            Create(602, 20, city: "Nyköping", name: longExamName, courseName: courseName, bookable: true,
                 rooms: _rooms3),
-            Create(603, 20, city: "Jönköping", name: testLoc, courseName: courseName, bookable: true,
+            Create(603, 20, city: "Jönköping", name: longExamName, courseName: courseName, bookable: true,
                 rooms: _rooms3),
-            Create(604, 25, city: "Entillköping", name: testLoc, courseName: courseName, bookable: true,
+            Create(604, 25, city: "Entillköping", name: longExamName, courseName: courseName, bookable: true,
                 rooms: _rooms3),
             
             Create(1700, 10, name: "Olika start delvis bokad", bookable: true, related: [1700, 1701], rooms: _rooms),

@@ -81,19 +81,19 @@ public class ConfigMapper
             TimeEditStudentBookingLoginUrl = configFromBackend?.TimeEditStudentBookingLoginUrl ?? "https://cloud.timeedit.net/evdevan/web/wr_stud/",
             BookingInfoUrlSv = configFromBackend?.BookingInfoUrlSv ?? "https://student.university.example/studenttjanster/boka-lokal?l=sv",
             BookingInfoUrlEn = configFromBackend?.BookingInfoUrlEn ?? "https://student.university.example/studenttjanster/boka-lokal?l=en",
-            Campuses = MapMapRoomBookingConfigCampuses(configFromBackend?.Campuses ?? new List<Backend.BackendApiClient.Generated.Models.CampusDTO>()),
-            Buildings = MapMapRoomBookingConfigBuildings(configFromBackend?.Buildings ?? new List<Backend.BackendApiClient.Generated.Models.BuildingDTO>())
+            Campuses = MapRoomBookingConfigCampuses(configFromBackend?.Campuses ?? new List<Backend.BackendApiClient.Generated.Models.CampusDTO>()),
+            Buildings = MapRoomBookingConfigBuildings(configFromBackend?.Buildings ?? new List<Backend.BackendApiClient.Generated.Models.BuildingDTO>())
         };
     }
-    private List<RoomBookingCampus> MapMapRoomBookingConfigCampuses(IList<Backend.BackendApiClient.Generated.Models.CampusDTO> campuses)
+    private List<RoomBookingCampus> MapRoomBookingConfigCampuses(IList<Backend.BackendApiClient.Generated.Models.CampusDTO> campuses)
     {
-        return campuses.Select(MapMapRoomBookingConfigCampus).ToList();
+        return campuses.Select(MapRoomBookingConfigCampus).ToList();
     }
     /// <summary>
     /// Takes the element's position as a second argument so that a campus without an explicit Order
     /// sorts by its position in the server list. For example, the third campus gets Order 2.
     /// </summary>
-    private RoomBookingCampus MapMapRoomBookingConfigCampus(Backend.BackendApiClient.Generated.Models.CampusDTO campus, int index)
+    private RoomBookingCampus MapRoomBookingConfigCampus(Backend.BackendApiClient.Generated.Models.CampusDTO campus, int index)
     {
         return new RoomBookingCampus
         {
@@ -102,11 +102,11 @@ public class ConfigMapper
             Order = campus.Order ?? index
         };
     }
-    private List<RoomBookingBuilding> MapMapRoomBookingConfigBuildings(IList<Backend.BackendApiClient.Generated.Models.BuildingDTO> buildings)
+    private List<RoomBookingBuilding> MapRoomBookingConfigBuildings(IList<Backend.BackendApiClient.Generated.Models.BuildingDTO> buildings)
     {
-        return buildings.Select(MapMapRoomBookingConfigBuilding).ToList();
+        return buildings.Select(MapRoomBookingConfigBuilding).ToList();
     }
-    private RoomBookingBuilding MapMapRoomBookingConfigBuilding(Backend.BackendApiClient.Generated.Models.BuildingDTO building)
+    private RoomBookingBuilding MapRoomBookingConfigBuilding(Backend.BackendApiClient.Generated.Models.BuildingDTO building)
     {
         return new RoomBookingBuilding
         {

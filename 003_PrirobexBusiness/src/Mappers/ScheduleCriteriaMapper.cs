@@ -55,9 +55,9 @@ namespace Prirobex.Business.Mappers
                         ExtId = criterion.GroupExtId
                     } 
                 },
-                CriterionCourseEvents = criterion.CourseExtIds.Select(groupExtId => new SBCriterionCourseEventDTO
+                CriterionCourseEvents = criterion.CourseExtIds.Select(courseExtId => new SBCriterionCourseEventDTO
                 {
-                    ExtId = groupExtId
+                    ExtId = courseExtId
                 }).ToList()
             };
         }

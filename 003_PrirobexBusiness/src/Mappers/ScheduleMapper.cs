@@ -158,7 +158,7 @@ namespace Prirobex.Business.Mappers
             // built from this filtered list.
             var groupSuggestions = response.StudentGroups.Where(gr => gr.IsRegisteredOnProgram == true).ToList();
             var backendSubGroupSuggestions = groupSuggestions.Where(g => g.IsSubGroup == true).ToLookup(g => g.ParentGroupId);
-            var groupSuggestionsWithBackendGoups = groupSuggestions.Where(group =>
+            var groupSuggestionsWithBackendGroups = groupSuggestions.Where(group =>
                  group.IsSubGroup == false).Select(group => MapStudentGroupWithBackendSubGroups(group, backendSubGroupSuggestions[group.GroupId].ToList()))
                 .ToList();
             
@@ -175,7 +175,7 @@ namespace Prirobex.Business.Mappers
                 CourseSuggestions = courseSuggestions,
                 Groups = groups,
                 SelectedGroupsAndSubGroups = groups.Union(groups.SelectMany(mainGroup => mainGroup.SubGroups)).Where(group => group.SavedInUserCriteria).ToList(),
-                GroupSuggestions = groupSuggestionsWithBackendGoups,
+                GroupSuggestions = groupSuggestionsWithBackendGroups,
                 LastUpdated = _clock.UtcNow
             };
         }

@@ -112,9 +112,8 @@ public class StudentRoomDetailsMapper
             $"{_roomBookingConfig.NewTimeSlotsReleasedTimeHour:D2}:{_roomBookingConfig.NewTimeSlotsReleasedTimeMinute:D2}";
         for (var daysToStartDate = 0; daysToStartDate < numberOfForwardBookingDays; daysToStartDate++)
         {
-            // True when no entry has this day; the name reads inverted.
-            var exists = list.All(x => x.DaysToStartDate != daysToStartDate);
-            if (exists == false)
+            var isMissing = list.All(x => x.DaysToStartDate != daysToStartDate);
+            if (isMissing == false)
                 continue;
 
             // With 14 forward days, day 13 is the last and shows the release-time message, e.g.
