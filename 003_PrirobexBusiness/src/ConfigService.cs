@@ -128,8 +128,7 @@ public class ConfigService
 
     private async Task<Backend.BackendApiClient.Generated.Models.ConfigDTO?> GetConfigFromBackend(CancellationToken cancellationToken = default)
     {
-        var configResult = await _configGateway.GetConfigAsync(cancellationToken);
-        return configResult;
+        return await _configGateway.GetConfigAsync(cancellationToken);
     }
 
     private Config GetSavedConfig()

@@ -31,9 +31,8 @@ namespace Prirobex.Business
 			var startTimeString = DateTimeMapper.MapWithoutTimeZone(start)!;
 			// With no end given, the search window is one hour from the start.
 			var endTimeString = DateTimeMapper.MapWithoutTimeZone(end ?? start.AddHours(1))!;
-			string? currentDateTimeString = null;
 			// A null override maps to a null string, which is passed on as no current time.
-			currentDateTimeString = DateTimeMapper.MapWithoutTimeZone(overrideDateTime);
+			var overrideDateTimeString = DateTimeMapper.MapWithoutTimeZone(overrideDateTime);
 			var response = await RoomBookingGateway.FindRoomsAsync(
 				campuses: campuses, 
 				buildings: buildings, 
@@ -41,7 +40,7 @@ namespace Prirobex.Business
 				endDateTimeStr: endTimeString,
 				limit: limit,
 				skipRoomsExtIds: skipRoomsExtIds,
-				overrideDateTimeString: currentDateTimeString);
+				overrideDateTimeString: overrideDateTimeString);
 
 			var rooms = StudentRoomMapper.Map(response.Results) ?? new List<StudentRoom>();
 			var resultSet = response.Metadata.Resultset;
@@ -49,20 +48,17 @@ namespace Prirobex.Business
 			// count 10 is 30, which is less than 45, so HasMore is true.
 			var hasMore = resultSet.Offset + resultSet.Count < resultSet.TotalResultCount;
 
-			var studentRoomCollection = new StudentRoomCollection
+			return new StudentRoomCollection
 			{
 				Items = rooms,
 				HasMore = hasMore
 			};
-
-			return studentRoomCollection;
 		}
 
 		public async Task<StudentRoomDetails?> GetRoomDetailsAsync(string roomExtId)
 		{
 			var response = await RoomBookingGateway.GetRoomAsync(roomExtId);
-			var studentRoom = StudentRoomDetailsMapper.Map(response);
-			return studentRoom;
+			return StudentRoomDetailsMapper.Map(response);
 		}
 
 		public async Task<StudentRoomBookingResult?> BookRoomAsync(string roomExtId, string startDateTimeStr, string endDateTimeStr)

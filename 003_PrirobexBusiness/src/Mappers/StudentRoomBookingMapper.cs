@@ -77,8 +77,6 @@ public class StudentRoomBookingMapper
         if (studentRoomBooking == null)
             return null;
 
-        var startDateTime = DateTimeMapper.MapWithTimeZone(studentRoomBooking.StartDateTimeString);
-
         return new StudentRoomBooking
         {
             BookingId = studentRoomBooking.BookingId,
@@ -86,7 +84,7 @@ public class StudentRoomBookingMapper
             RoomExtId = studentRoomBooking.RoomExtId,
             Room = StudentRoomMapper.Map(studentRoomBooking.Room),
             Comment = studentRoomBooking.Comment,
-            StartDateTime = startDateTime,
+            StartDateTime = DateTimeMapper.MapWithTimeZone(studentRoomBooking.StartDateTimeString),
             EndDateTime = DateTimeMapper.MapWithTimeZone(studentRoomBooking.EndDateTimeString),
         };
     }

@@ -63,7 +63,7 @@ public class TalExamMapper
             backendResultCode == TALBookingResultCode.DonePreBookedNotRegisteredStudent || backendResultCode == TALBookingResultCode.DonePreBookedMissingPrerequisitesStudent)
             registeredExam = response.Results?.FirstOrDefault(x => x.IsPnrPreBooked == true && x.EVENTID == registeredEventId);
 
-        var result = new ExaminationRegisterResult
+        return new ExaminationRegisterResult
         {
             ExaminationRegisterResultCode = TalExamResultCodesMapper.Map(backendResultCode),
             BookedExam = MapOne(registeredExam),
@@ -71,7 +71,6 @@ public class TalExamMapper
             OtherExamSuggestions = otherExamSuggestions,
             LimitingExams = limitingExams
         };
-        return result;
     }
 
     public static ExaminationUnregisterResult Map(GenericRestResponseDTOTALExamDTOTALUnbookingResult response)
@@ -211,7 +210,7 @@ public class TalExamMapper
 
         var bookedByMeDate = TalDateTimeMapper.MapDateTime(exam.PnrBookedDateTimeString);
 
-        var examOccurrence = new ExaminationOccurrence
+        return new ExaminationOccurrence
         {
             EventId = exam.EVENTID,
             LocationCity = exam.LOCALITY,
@@ -234,13 +233,11 @@ public class TalExamMapper
             RegistrationPeriodEndDate = TalDateTimeMapper.MapDateOnly(exam.ENDDATE),
             ExamStartTime = exam.TIMEFROM,
             ExamEndTime = exam.TIMETO,
-            ExtendedExamEndTime = (double?)exam.TIMETO + (exam.PnrExtendedTimeInMinutes.HasValue ? (double)(exam.PnrExtendedTimeInMinutes.Value / 60.0) : 0d),
+            ExtendedExamEndTime = (double?)exam.TIMETO + (exam.PnrExtendedTimeInMinutes.HasValue ? exam.PnrExtendedTimeInMinutes.Value / 60.0 : 0d),
             ShowRequestComputer = exam.ShowRequestComputer ?? false,
             CanRequestComputer = exam.CanRequestComputer ?? false,
             IsComputerRequestedByMe = exam.IsPnrRequestingComputer ?? false
         };
-
-        return examOccurrence;
     }
 
     /// <summary>

@@ -58,8 +58,6 @@ public static class JsonUtil
         // already in memory.
         byte[] jsonAsBytes = Encoding.UTF8.GetBytes(json);
         using MemoryStream memoryStream = new(jsonAsBytes);
-        var deserialized = await System.Text.Json.JsonSerializer.DeserializeAsync<TValue>(memoryStream, NoRequiredJsonSerializerOptions, cancellationToken);
-
-        return deserialized;
+        return await System.Text.Json.JsonSerializer.DeserializeAsync<TValue>(memoryStream, NoRequiredJsonSerializerOptions, cancellationToken);
     }
 }
