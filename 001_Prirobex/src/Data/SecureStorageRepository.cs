@@ -136,8 +136,7 @@ public class SecureStorageRepository : IMobileAuthTokenProvider, Prirobex.Busine
         try
         {
             var keyWithPackageName = KeyWithPackageName(key);
-            var result = _legacySecureStorageService.RetrieveString(keyWithPackageName);
-            userTokenString = result;
+            userTokenString = _legacySecureStorageService.RetrieveString(keyWithPackageName);
         }
         catch (SecureStringNotFoundException)
         {

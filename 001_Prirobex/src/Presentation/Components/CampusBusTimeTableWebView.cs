@@ -55,8 +55,7 @@ public class CampusBusTimeTableWebView: WebView
 
     private void GenerateTable(CampusBusTimetableViewModel viewModel)
     {
-        string emptyTimetable = viewModel.ToHtml();
         // Each update replaces the whole page rather than patching it.
-        Source = new HtmlWebViewSource { Html = emptyTimetable };
+        Source = new HtmlWebViewSource { Html = viewModel.ToHtml() };
     }
 }

@@ -506,67 +506,67 @@ public partial class EvdevanContentLoadingIndicator
 					break;
 				case 1:
 					// left haken
-					Task<bool> icon1 = _indicator._Icon.FadeTo(ApplyOpacity(1, _reversed), (uint)ApplySpeed(200, speed), Microsoft.Maui.Easing.Linear);
-					Task<bool> quadrant5 = _indicator._Q5.FadeTo(ApplyOpacity(1, _reversed), (uint)ApplySpeed(200, speed), Microsoft.Maui.Easing.Linear);
+					Task<bool> icon1 = _indicator._Icon.FadeTo(ApplyOpacity(1, _reversed), ApplySpeed(200, speed), Microsoft.Maui.Easing.Linear);
+					Task<bool> quadrant5 = _indicator._Q5.FadeTo(ApplyOpacity(1, _reversed), ApplySpeed(200, speed), Microsoft.Maui.Easing.Linear);
 					await Task.WhenAll(icon1, quadrant5);
 					break;
 				case 2:
 					// right haken
-					await _indicator._Q9.FadeTo(ApplyOpacity(1, _reversed), (uint)ApplySpeed(200, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q9.FadeTo(ApplyOpacity(1, _reversed), ApplySpeed(200, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 3:
-					await _indicator._Q3.FadeTo(ApplyOpacity(1, _reversed), (uint)ApplySpeed(150, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q3.FadeTo(ApplyOpacity(1, _reversed), ApplySpeed(150, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 4:
-					await _indicator._Q7.FadeTo(ApplyOpacity(1, _reversed), (uint)ApplySpeed(100, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q7.FadeTo(ApplyOpacity(1, _reversed), ApplySpeed(100, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 5:
-					await _indicator._Q4.FadeTo(ApplyOpacity(1, _reversed), (uint)ApplySpeed(100, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q4.FadeTo(ApplyOpacity(1, _reversed), ApplySpeed(100, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 6:
-					await _indicator._Q1.FadeTo(ApplyOpacity(1, _reversed), (uint)ApplySpeed(100, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q1.FadeTo(ApplyOpacity(1, _reversed), ApplySpeed(100, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 7:
-					await _indicator._Q2.FadeTo(ApplyOpacity(1, _reversed), (uint)ApplySpeed(100, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q2.FadeTo(ApplyOpacity(1, _reversed), ApplySpeed(100, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 8:
-					await _indicator._Q6.FadeTo(ApplyOpacity(1, _reversed), (uint)ApplySpeed(100, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q6.FadeTo(ApplyOpacity(1, _reversed), ApplySpeed(100, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 9:
 					// Der letzte sichtbare Quadrant
-					await _indicator._Q8.FadeTo(ApplyOpacity(1, _reversed), (uint)ApplySpeed(100, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q8.FadeTo(ApplyOpacity(1, _reversed), ApplySpeed(100, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 10:
 					// Etwas warten bevor alle Quadranten und dann das Icon verschwinden.
 					await Task.Delay((int)ApplySpeed(400, speed), _cancellationToken);
 					break;
 				case 11:
-					await _indicator._Q8.FadeTo(ApplyOpacity(0, _reversed), (uint)ApplySpeed(75, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q8.FadeTo(ApplyOpacity(0, _reversed), ApplySpeed(75, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 12:
-					await _indicator._Q3.FadeTo(ApplyOpacity(0, _reversed), (uint)ApplySpeed(75, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q3.FadeTo(ApplyOpacity(0, _reversed), ApplySpeed(75, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 13:
-					await _indicator._Q6.FadeTo(ApplyOpacity(0, _reversed), (uint)ApplySpeed(75, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q6.FadeTo(ApplyOpacity(0, _reversed), ApplySpeed(75, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 14:
-					await _indicator._Q5.FadeTo(ApplyOpacity(0, _reversed), (uint)ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q5.FadeTo(ApplyOpacity(0, _reversed), ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 15:
-					await _indicator._Q7.FadeTo(ApplyOpacity(0, _reversed), (uint)ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q7.FadeTo(ApplyOpacity(0, _reversed), ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 16:
-					await _indicator._Q4.FadeTo(ApplyOpacity(0, _reversed), (uint)ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q4.FadeTo(ApplyOpacity(0, _reversed), ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 17:
-					await _indicator._Q9.FadeTo(ApplyOpacity(0, _reversed), (uint)ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q9.FadeTo(ApplyOpacity(0, _reversed), ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 18:
-					await _indicator._Q2.FadeTo(ApplyOpacity(0, _reversed), (uint)ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
+					await _indicator._Q2.FadeTo(ApplyOpacity(0, _reversed), ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
 					break;
 				case 19:
-					Task<bool> quadrant1 = _indicator._Q1.FadeTo(ApplyOpacity(0, _reversed), (uint)ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
-					Task<bool> icon2 = _indicator._Icon.FadeTo(ApplyOpacity(0, _reversed), (uint)ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
+					Task<bool> quadrant1 = _indicator._Q1.FadeTo(ApplyOpacity(0, _reversed), ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
+					Task<bool> icon2 = _indicator._Icon.FadeTo(ApplyOpacity(0, _reversed), ApplySpeed(50, speed), Microsoft.Maui.Easing.Linear);
 					await Task.WhenAll(icon2, quadrant1);
 					break;
 				default:

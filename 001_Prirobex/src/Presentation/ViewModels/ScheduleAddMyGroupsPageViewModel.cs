@@ -47,18 +47,16 @@ public partial class ScheduleAddMyGroupsPageViewModel : ViewModelBase
 	/// </summary>
 	partial void OnCriteriaChanged(MyScheduleCriteria value)
 	{
-		MyScheduleCriteria criteria = value;
-
-		List<ScheduleGroupCardViewModel> viewModels = _viewModelMapper.MapGroupsForAddMyGroupsPage(criteria)
+		List<ScheduleGroupCardViewModel> viewModels = _viewModelMapper.MapGroupsForAddMyGroupsPage(value)
 			?.ToList() ?? Array.Empty<ScheduleGroupCardViewModel>().ToList();
 
 		foreach (ScheduleGroupCardViewModel group in viewModels)
 		{
-			group.SavedInUserCriteria = criteria?.SelectedGroupsAndSubGroups.Any(c => c.ExtId == group.ExtId) == true;
+			group.SavedInUserCriteria = value?.SelectedGroupsAndSubGroups.Any(c => c.ExtId == group.ExtId) == true;
 
 			foreach (ScheduleSubGroupSelectionViewModel subGroup in group.SubGroupViewModels)
 			{
-				subGroup.SavedInUserCriteria = criteria?.SelectedGroupsAndSubGroups.Any(c => c.ExtId == subGroup.ExtId) == true;
+				subGroup.SavedInUserCriteria = value?.SelectedGroupsAndSubGroups.Any(c => c.ExtId == subGroup.ExtId) == true;
 			}
 
 			// A group counts as chosen if it or any of its subgroups is saved, which lets the card
