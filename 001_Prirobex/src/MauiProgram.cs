@@ -82,11 +82,11 @@ public static class MauiProgram
         var assembly = System.Reflection.Assembly.GetExecutingAssembly();
         // The manifest name is the root namespace plus the given name, for example
         // "Prirobex.config.json" for "config.json".
-        var assemblyName = typeof(MauiProgram).Namespace + "." + name;
-        var stream = assembly.GetManifestResourceStream(assemblyName);
+        var resourceName = typeof(MauiProgram).Namespace + "." + name;
+        var stream = assembly.GetManifestResourceStream(resourceName);
         if (stream == null)
         {
-            throw new ApplicationException($"Could not find resource {name} ({assemblyName})");
+            throw new ApplicationException($"Could not find resource {name} ({resourceName})");
         }
 
         return stream;

@@ -55,11 +55,11 @@ public static class ErrorUserMessageUtil
 
     private static Exception GetRootException(Exception e)
     {
-        if (e is AggregateException baseException)
+        if (e is AggregateException aggregateException)
         {
             // Flattening removes nested aggregates. Only the first inner exception is kept, and
             // the original is kept if there are none.
-            e = baseException.Flatten().InnerExceptions.FirstOrDefault() ?? e;
+            e = aggregateException.Flatten().InnerExceptions.FirstOrDefault() ?? e;
         }
 
         return e;

@@ -6,7 +6,7 @@ namespace Prirobex.Presentation.Components
 {
     public partial class EvdevanBottomSheetContent : EvdevanBottomSheetContentBase
     {
-        public static readonly BindableProperty MyContentProperty =
+        public static readonly BindableProperty MainContentProperty =
             BindableProperty.Create("MainContent", typeof(IView), typeof(EvdevanBottomSheetContent));
 
         public static readonly BindableProperty FooterContentProperty =
@@ -14,8 +14,8 @@ namespace Prirobex.Presentation.Components
 
         public IView MainContent
         {
-            get => (IView)GetValue(MyContentProperty);
-            set => SetValue(MyContentProperty, value);
+            get => (IView)GetValue(MainContentProperty);
+            set => SetValue(MainContentProperty, value);
         }
 
         public IView FooterContent

@@ -8,7 +8,7 @@ namespace Prirobex.Presentation.Components
 {
     public partial class EvdevanBottomSheetContentIosGridBug : EvdevanBottomSheetContentBase
     {
-        public static readonly BindableProperty MyContentProperty
+        public static readonly BindableProperty MainContentProperty
             = BindableProperty.Create(
                 nameof(MainContent),
                 typeof(IView),
@@ -26,8 +26,8 @@ namespace Prirobex.Presentation.Components
 
         public IView MainContent
         {
-            get => (IView) GetValue(MyContentProperty);
-            set => SetValue(MyContentProperty, value);
+            get => (IView) GetValue(MainContentProperty);
+            set => SetValue(MainContentProperty, value);
         }
         
         public IView FooterContent

@@ -15,19 +15,19 @@ public partial class RadioButtonGroupExpanderItem : Expander
 {
     public LocalizedString SelectAllLabel
     {
-        get => _selectAllSubItemItem.Title;
-        set => _selectAllSubItemItem.Title = value;
+        get => _selectAllSubItem.Title;
+        set => _selectAllSubItem.Title = value;
     }
 
     public ObservableCollection<IRadioButtonGroupSubItemViewModel> InternalSubItems { get; } = new();
     // The title comes from SelectAllLabel once it is set.
-    private readonly DemoRadioButtonGroupSubItemViewModel _selectAllSubItemItem = new() { Title = null! };
+    private readonly DemoRadioButtonGroupSubItemViewModel _selectAllSubItem = new() { Title = null! };
 
     public RadioButtonGroupExpanderItem()
     {
         // Subscribed before InitializeComponent so the "all" chip's selection is handled as soon
         // as bindings start to apply.
-        _selectAllSubItemItem.PropertyChanged += SelectAllSubItemItemOnPropertyChanged;
+        _selectAllSubItem.PropertyChanged += SelectAllSubItemOnPropertyChanged;
 
         InitializeComponent();
     }
@@ -53,7 +53,7 @@ public partial class RadioButtonGroupExpanderItem : Expander
             // The "all" chip always comes first, ahead of the group's own sub-items.
             var newCollection = new List<IRadioButtonGroupSubItemViewModel>()
             {
-                _selectAllSubItemItem
+                _selectAllSubItem
             };
             newCollection.AddRange(groupItemViewModel.SubItems);
             InternalSubItems.ClearAndAddItems(newCollection);
@@ -77,16 +77,16 @@ public partial class RadioButtonGroupExpanderItem : Expander
         }
 
         var areAllNotSelected = groupItemViewModel.SubItems.All(x => !x.Selected);
-        _selectAllSubItemItem.Selected = areAllNotSelected;
+        _selectAllSubItem.Selected = areAllNotSelected;
     }
 
-    private void SelectAllSubItemItemOnPropertyChanged(object sender, PropertyChangedEventArgs e)
+    private void SelectAllSubItemOnPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         // Only a change of Selected to true clears the sub-items; deselecting the "all" chip
         // leaves them as they are.
         if (BindingContext is IRadioButtonGroupItemViewModel groupItemViewModel
-            && e.PropertyName == nameof(_selectAllSubItemItem.Selected)
-            && _selectAllSubItemItem.Selected)
+            && e.PropertyName == nameof(_selectAllSubItem.Selected)
+            && _selectAllSubItem.Selected)
         {
             // If SelectAll is selected, we want to make sure that no value is selected.
             foreach (var item in groupItemViewModel.SubItems)

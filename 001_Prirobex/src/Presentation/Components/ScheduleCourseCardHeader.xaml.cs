@@ -10,13 +10,13 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace Prirobex.Presentation.Components;
 
-[ContentProperty(nameof(MoarChildren))]
+[ContentProperty(nameof(AdditionalChildren))]
 public partial class ScheduleCourseCardHeader : ContentView
 {
     /// <summary>
     /// Gets the list of additional custom children.
     /// </summary>
-    public IList<IView> MoarChildren => this._children;
+    public IList<IView> AdditionalChildren => this._children;
 
     /// <summary>
     /// Items added here are mirrored into _StackLayout, the empty stack below the period and pace

@@ -110,8 +110,8 @@ public partial class ScheduleEventList : ContentView
                         // Day key such as "20240315"; its list holds only the day header, so a
                         // header is created once per day. It cannot collide with the time-slot
                         // keys, which always contain a space.
-                        var startAndEnd = $"{newItem.DateOnly:yyyyMMdd}";
-                        var views = _resultsLayoutViewsByStartEnd.GetValueOrDefault(startAndEnd);
+                        var dayKey = $"{newItem.DateOnly:yyyyMMdd}";
+                        var views = _resultsLayoutViewsByStartEnd.GetValueOrDefault(dayKey);
                         if (views is null || !views.Any())
                         {
                             var scheduleEventDayView = new ScheduleEventDayHeader(dateOnly);
@@ -119,7 +119,7 @@ public partial class ScheduleEventList : ContentView
                             // OnResultsLayoutViewsCollectionChanged; the order of additions is the
                             // order on screen.
                             _resultsLayoutViews.Add(scheduleEventDayView);
-                            _resultsLayoutViewsByStartEnd[startAndEnd] = [scheduleEventDayView];
+                            _resultsLayoutViewsByStartEnd[dayKey] = [scheduleEventDayView];
                         }
 
                         // The key combines day and start-end time, e.g. "20240315 0900-1030", so
@@ -241,15 +241,15 @@ public partial class ScheduleEventList : ContentView
             && card.BindingContext is ScheduleEventViewModel scheduleEventViewModel)
         {
             var dateTimeKey = $"{scheduleEventViewModel.DateOnly:yyyyMMdd} {scheduleEventViewModel.Start:HHmm}-{scheduleEventViewModel.End:HHmm}";
-            var resultsLayoutViewsByStartEnd = _resultsLayoutViewsByStartEnd.GetValueOrDefault(dateTimeKey);
+            var slotViews = _resultsLayoutViewsByStartEnd.GetValueOrDefault(dateTimeKey);
             // The card goes into a horizontal scroller only when more than one card shares this
             // exact day and time key; a single card is added straight to the vertical list.
-            if (resultsLayoutViewsByStartEnd is not null && resultsLayoutViewsByStartEnd.Count > 1)
+            if (slotViews is not null && slotViews.Count > 1)
             {
                 StackLayout? horizontalCards = null;
                 // The existing scroller for this slot is found by its BindingContext, which holds
                 // the slot key string rather than a view model.
-                if (_ResultsLayout.Children.FirstOrDefault(c => c is ScrollView scroll && scroll.BindingContext is string scrollByHour && scrollByHour == dateTimeKey) is not ScrollView scrollView)
+                if (_ResultsLayout.Children.FirstOrDefault(c => c is ScrollView scroll && scroll.BindingContext is string slotKey && slotKey == dateTimeKey) is not ScrollView scrollView)
                 {
                     horizontalCards = new StackLayout
                     {

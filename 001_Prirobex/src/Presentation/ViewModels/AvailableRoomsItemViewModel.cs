@@ -71,11 +71,11 @@ public partial class AvailableRoomsItemViewModel : StudentRoomViewModel
     /// </summary>
     private static (DateTime start, DateTime end) GetFakeRange()
     {
-        var fake1 = new Random();
-        int d = fake1.Next(0, 2);
-        var day = DateTime.Today.AddDays(d);
-        int startHour = fake1.Next(Math.Min(d == 0 ? DateTime.Now.Hour : 7, 21), 22);
-        int endHour = fake1.Next(startHour, 23);
+        var random = new Random();
+        int dayOffset = random.Next(0, 2);
+        var day = DateTime.Today.AddDays(dayOffset);
+        int startHour = random.Next(Math.Min(dayOffset == 0 ? DateTime.Now.Hour : 7, 21), 22);
+        int endHour = random.Next(startHour, 23);
         DateTime start = day.AddHours(startHour);
         DateTime end = day.AddHours(endHour);
         return (start, end);

@@ -53,7 +53,6 @@ public partial class RoomBookingAvailableRoomsPageViewModel : LoginAwareViewMode
     [NotifyPropertyChangedFor(nameof(TimeLabel), nameof(IsTimeFilterEnabled))]
     private DateTime? _selectedEnd;
 
-    private LocalizedString? _timeLabel;
     public bool IsTimeFilterEnabled => SelectedStart != null && SelectedEnd != null;
 
     /// <summary>
@@ -63,10 +62,9 @@ public partial class RoomBookingAvailableRoomsPageViewModel : LoginAwareViewMode
     {
         get
         {
-            _timeLabel = IsTimeFilterEnabled
+            return IsTimeFilterEnabled
                 ? _roomBookingDateTimeMapper.MapToIntervalWithDayString(SelectedStart, SelectedEnd, skipTodayString: false)
                 : I18N.Translate("RoomBooking_DayPicker_EmptyFilterLabel");
-            return _timeLabel;
         }
     }
 
@@ -133,7 +131,7 @@ public partial class RoomBookingAvailableRoomsPageViewModel : LoginAwareViewMode
     private bool IsSearchResultExpired()
     {
         var now = _clock.Now;
-        var newTimeSlotsReleasedMinute = _roomBookingConfig.BookingStartMinute;
+        var bookingStartMinute = _roomBookingConfig.BookingStartMinute;
         var newTimeSlotsReleasedTimeHour = _roomBookingConfig.NewTimeSlotsReleasedTimeHour;
         var newTimeSlotsReleasedTimeMinute = _roomBookingConfig.NewTimeSlotsReleasedTimeMinute;
 
@@ -142,9 +140,9 @@ public partial class RoomBookingAvailableRoomsPageViewModel : LoginAwareViewMode
         if (_initializedWhen == null) return false;
 
         if (now - _initializedWhen > TimeSpan.FromMinutes(5) ||
-            now.Hour == _initializedWhen.Value.Hour && now.Minute >= newTimeSlotsReleasedMinute &&
-            _initializedWhen.Value.Minute < newTimeSlotsReleasedMinute ||
-            now.Hour > _initializedWhen.Value.Hour && now.Minute >= newTimeSlotsReleasedMinute)
+            now.Hour == _initializedWhen.Value.Hour && now.Minute >= bookingStartMinute &&
+            _initializedWhen.Value.Minute < bookingStartMinute ||
+            now.Hour > _initializedWhen.Value.Hour && now.Minute >= bookingStartMinute)
         {
             return true;
         }

@@ -112,7 +112,7 @@ public partial class ScheduleEventDetailPageViewModel : ViewModelBase
 
         // Only rooms with a map link can be opened, but all rooms still appear in the location
         // text.
-        var mapUrls = scheduleEvent.Rooms.Where(x => !string.IsNullOrEmpty(x.MapUrl)).Select(x => new LocationRoomMapLinkViewModel(x.NameSv, x.NameEn, x.MapUrl)).ToArray();
+        var mapLinks = scheduleEvent.Rooms.Where(x => !string.IsNullOrEmpty(x.MapUrl)).Select(x => new LocationRoomMapLinkViewModel(x.NameSv, x.NameEn, x.MapUrl)).ToArray();
 
         var location = I18N.Translate(
             JoinValues(scheduleEvent.Rooms.Select(x => x.NameSv)),
@@ -120,7 +120,7 @@ public partial class ScheduleEventDetailPageViewModel : ViewModelBase
 
         var locationLabel = "Schedule_EventDetails_RoomLabel";
         // Without any map link the room row gets no directions button.
-        if (!mapUrls.Any())
+        if (!mapLinks.Any())
         {
             items.Add(new LabelValueListItemViewModel(locationLabel, location));
         }
@@ -129,7 +129,7 @@ public partial class ScheduleEventDetailPageViewModel : ViewModelBase
             items.Add(new LabelValueWithButtonListItemViewModel(locationLabel, location)
             {
                 ButtonLabel = I18N.Translate("Common_MapDirections"),
-                ButtonAction = OpenMapAsync(mapUrls),
+                ButtonAction = OpenMapAsync(mapLinks),
             });
         }
 
@@ -152,22 +152,22 @@ public partial class ScheduleEventDetailPageViewModel : ViewModelBase
     /// <summary>
     /// Returns a deferred action so the map is only opened and reported when the button is tapped.
     /// </summary>
-    private Func<Task> OpenMapAsync(LocationRoomMapLinkViewModel[] mapUrls)
+    private Func<Task> OpenMapAsync(LocationRoomMapLinkViewModel[] mapLinks)
     {
         return async () =>
         {
             ReportUtil.ReportEvent("ScheduleEventDetail-TappedOpenMapButton", ReportUtil.MergeProperties(GetEventProperties(),
-                ReportUtil.CreateProperties("ScheduleEventDetail", ("MapUrlsCount", mapUrls.Length.ToString()))));
+                ReportUtil.CreateProperties("ScheduleEventDetail", ("MapUrlsCount", mapLinks.Length.ToString()))));
 
             // One room opens directly; several rooms first ask the user to pick one in a bottom
             // sheet.
-            if (mapUrls.Length == 1)
+            if (mapLinks.Length == 1)
             {
-                await OpenMapAsync(mapUrls.First());
+                await OpenMapAsync(mapLinks.First());
             }
             else
             {
-                var viewModel = new SelectMapLocationContentViewModel(_bottomSheetService.BottomSheetSizeConstants, mapUrls);
+                var viewModel = new SelectMapLocationContentViewModel(_bottomSheetService.BottomSheetSizeConstants, mapLinks);
                 var view = new SelectMapLocationContentView(viewModel);
                 var footer = new EvdevanBottomSheetButtonFooter(I18N.Translate("Common_MapDirections"), viewModel.OpenMapCommand, EvdevanIcon.MapMarker);
                 var selectedMapLocation = await _bottomSheetService.ShowAsync<LocationRoomMapLinkViewModel>(view, viewModel, footer);

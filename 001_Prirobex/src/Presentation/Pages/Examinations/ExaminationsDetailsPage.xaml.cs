@@ -204,7 +204,7 @@ public partial class ExaminationsDetailsPage : ContentPageBase
 		startItemsLayout.Spacing = 8d;
 
 		var startItemTemplate = new DataTemplate();
-		var startItemTemplateLoader = new ng
+		var startItemTemplateLoader = new StartItemTemplateLoader
 		{
 			parentValues = new object[] { startItemTemplate, startItemsLayout, multiStartLayout, occurrencesLayout, contentLayout, rootLayout, refreshView, this },
 			root = this
@@ -307,7 +307,7 @@ public partial class ExaminationsDetailsPage : ContentPageBase
 	/// Loader of the start-item template: each call builds one start card. It is handed the
 	/// elements the template lives in and the page, as the generated loaders are.
 	/// </summary>
-	private sealed class ng
+	private sealed class StartItemTemplateLoader
 	{
 		public object[] parentValues;
 		public ExaminationsDetailsPage root;
@@ -328,19 +328,19 @@ public partial class ExaminationsDetailsPage : ContentPageBase
                          }
             };
 
-            var examStartedLabel = new EvdevanLabel
+            var fullyBookedLabel = new EvdevanLabel
             {
                 BackgroundColor = (Color)Application.Current.Resources["EvdevanGrey20"],
                 Style = (Style)Application.Current.Resources["labelTextStyleComponentTextLarge"],
                 Padding = new Thickness(8, 4),
                 HorizontalOptions = LayoutOptions.End
             };
-            Grid.SetRow(examStartedLabel, 0);
+            Grid.SetRow(fullyBookedLabel, 0);
             // Visibility comes from the item while the text comes from I18nSource.Current, so the
             // badge text follows the current language without changing the item.
-            examStartedLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("ShowFullyBookedLabel"));
-            examStartedLabel.SetBinding(Label.TextProperty, new Binding() { Source = I18nSource.Current, Path = "[Exams_Detail_MaxPlatsNoMorePlaces]" });
-            cardLayout.Children.Add(examStartedLabel);
+            fullyBookedLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("ShowFullyBookedLabel"));
+            fullyBookedLabel.SetBinding(Label.TextProperty, new Binding() { Source = I18nSource.Current, Path = "[Exams_Detail_MaxPlatsNoMorePlaces]" });
+            cardLayout.Children.Add(fullyBookedLabel);
 
             var bookingStackLayout = new Microsoft.Maui.Controls.StackLayout
             {
@@ -450,12 +450,11 @@ public partial class ExaminationsDetailsPage : ContentPageBase
 
             // Zero padding lets the badge sit flush with the card edge; the inner layout supplies its
             // own 16 of padding.
-            var bookingCardLayout = new EvdevanCard
+            return new EvdevanCard
             {
                 Padding = new Thickness(0),
                 Content = cardLayout
             };
-            return bookingCardLayout;
         }
 	}
 }
