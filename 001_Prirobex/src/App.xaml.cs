@@ -13,14 +13,14 @@ namespace Prirobex;
 
 public partial class App : Application
 {
-    /// <summary>
-    /// Static so MainActivity can forward Android permission results to it; set once in the
-    /// constructor.
-    /// </summary>
     private readonly UserSessionService _userSessionService;
     private readonly PresentationInitializationService _presentationInitializationService;
     private readonly BusinessInitializationService _businessInitializationService;
     private readonly IReportUtil _reportUtil;
+    /// <summary>
+    /// Static so MainActivity can forward Android permission results to it; set once in the
+    /// constructor.
+    /// </summary>
     public static ILocationService LocationService;
     /// <summary>
     /// Non-null only while business initialization runs; OnSleep cancels it and InitBusinessAsync
