@@ -218,9 +218,9 @@ public partial class EvdevanContentLoadingIndicator
 	}
 
 	/// <summary>
-	/// Each true value creates a new token source, and a new task only when none is pending; the new AnimateAsync waits on
-	/// _animateLock until a completing loop releases it. The previous token source is not cancelled
-	/// here.
+	/// Each true value creates a new token source, and a new task only when none is pending; the
+	/// new AnimateAsync waits on _animateLock until a completing loop releases it. The previous
+	/// token source is not cancelled here.
 	/// </summary>
 	private void OnIsRunningPropertyChanged(bool isRunning)
 	{
@@ -352,7 +352,8 @@ public partial class EvdevanContentLoadingIndicator
 	private void RestartAnimationsIfNeeded()
 	{
 		// Only starts when no live loop owns a token source; a cancelled source counts as none, and
-		// _animationCts is reset to null when a run completes, so this does not start a second loop beside a live one.
+		// _animationCts is reset to null when a run completes, so this does not start a second loop
+		// beside a live one.
 		if (this.IsRunning && (_animationCts == null || _animationCts.IsCancellationRequested))
 		{
 			// Animation starten
