@@ -171,13 +171,13 @@ namespace Prirobex.Business.Mappers
         }
 
         /// <summary>
-        /// Save-special-needs result. Unlike the other mappers, a null code, InternalError and any
-        /// unlisted code all return Saved here rather than an error code.
+        /// Save-special-needs result. As with the other mappers, a null code, InternalError and any
+        /// unlisted code become InternalError.
         /// </summary>
         public static ExaminationSaveSpecialNeedsResultCode Map(TALSaveExamSpecialNeedsResultCode talSaveExamSpecialNeedsResultCode)
         {
             if (talSaveExamSpecialNeedsResultCode == null)
-                return ExaminationSaveSpecialNeedsResultCode.Saved;
+                return ExaminationSaveSpecialNeedsResultCode.InternalError;
 
             if (TALSaveExamSpecialNeedsResultCode.Saved.Equals(talSaveExamSpecialNeedsResultCode))
                 return ExaminationSaveSpecialNeedsResultCode.Saved;
@@ -198,9 +198,9 @@ namespace Prirobex.Business.Mappers
                 return ExaminationSaveSpecialNeedsResultCode.WarnSpecialNeedNotValidForStudentAndExaminationSomeMightHaveBeenSaved;
 
             if (TALSaveExamSpecialNeedsResultCode.InternalError.Equals(talSaveExamSpecialNeedsResultCode))
-                return ExaminationSaveSpecialNeedsResultCode.Saved;
+                return ExaminationSaveSpecialNeedsResultCode.InternalError;
 
-            return ExaminationSaveSpecialNeedsResultCode.Saved;
+            return ExaminationSaveSpecialNeedsResultCode.InternalError;
         }
     }
 }
