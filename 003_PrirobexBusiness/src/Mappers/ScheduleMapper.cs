@@ -305,7 +305,7 @@ namespace Prirobex.Business.Mappers
         {
             // Null events inside Results become null and are removed by OfType, so the list holds
             // no null entries.
-            return response?.Results.Select(Map).OfType<ScheduleEvent>().ToList() ?? new List<ScheduleEvent>();
+            return response?.Results?.Select(Map).OfType<ScheduleEvent>().ToList() ?? new List<ScheduleEvent>();
         }
 
         public ScheduleEvent Map(Backend.BackendApiClient.Generated.Models.ScheduleEvent scheduleEvent)
