@@ -25,7 +25,7 @@ public partial class RoomBookingMyBookingsList : ContentView {
     /// Sets whether the empty-state border is visible. The empty view itself appears only when
     /// Items has no entries.
     /// </summary>
-    private static readonly BindableProperty ShowEmptyViewProperty = BindableProperty.Create(
+    public static readonly BindableProperty ShowEmptyViewProperty = BindableProperty.Create(
         nameof(ShowEmptyView), typeof(bool), typeof(RoomBookingMyBookingsList), null, BindingMode.OneWay);
 
     public bool ShowEmptyView {
