@@ -47,6 +47,8 @@ public class MapperTests
         Assert.Equal(ExaminationUnregisterResultCode.DoneUnbookedStudent, TalExamResultCodesMapper.Map(TALUnbookingResultCode.ErrorAlreadyUnbooked));
         Assert.Equal(ExaminationUnregisterResultCode.InternalError, TalExamResultCodesMapper.Map((TALUnbookingResultCode)null!));
         Assert.Equal(ExaminationComputerBookingResultCode.InternalError, TalExamResultCodesMapper.Map(TALComputerBookingResultCode.InternalError));
+        Assert.Equal(ExaminationSaveSpecialNeedsResultCode.InternalError, TalExamResultCodesMapper.Map(TALSaveExamSpecialNeedsResultCode.InternalError));
+        Assert.Equal(ExaminationSaveSpecialNeedsResultCode.InternalError, TalExamResultCodesMapper.Map((TALSaveExamSpecialNeedsResultCode)null!));
 
         var unbooked = new StudentRoomBookingMapper().Map(new GenericRestResponseDTOStudentRoomBookingDTOUnbookRoomResult
         {
@@ -120,5 +122,13 @@ public class MapperTests
         Assert.Equal(new[] { false, true }, subGroup.Courses.Select(x => x.SavedInUserCriteria));
         Assert.Equal(new[] { "P", "S" }, criteria.SelectedGroupsAndSubGroups.Select(x => x.ExtId));
         Assert.Equal("http://127.0.0.1:5080/api/scheduleproxy/v1/ical/key", criteria.ICalUrl);
+    }
+
+    [Fact]
+    public void AScheduleEventResponseWithoutResultsMapsToNoEvents()
+    {
+        var mapper = new ScheduleMapper(Options.Create(new BackendApiConfig { BaseUrl = "http://127.0.0.1:5080" }), new FixedClock(DateTime.Now));
+
+        Assert.Empty(mapper.Map(new GenericRestResponseDTOScheduleEventObject()));
     }
 }
